@@ -1,7 +1,12 @@
+using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Security;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
 
 namespace NFe_Util_2G
 {
@@ -23,5 +28,33 @@ namespace NFe_Util_2G
             return Versao();
         }
         public string versaoLicenca(string CNPJ, string licenca) => Versao() + " - CNPJ: " + CNPJ + " - licença: " + licenca;
+            static readonly XNamespace NS = "http://www.portalfiscal.inf.br/nfe";
+        static int Falha(int codigo, string msg, out string msgResultado)
+        {
+            msgResultado = msg;
+            return codigo;
+        }
+        static string Executa(Func<string> acao, int codigoErro, out int cResultado, out string msgResultado)
+        {
+            try
+            {
+                var r = acao();
+                cResultado = Falha(0, "OK", out msgResultado);
+                return r;
+            }
+            catch (Exception e) { cResultado = Falha(codigoErro, e.Message, out msgResultado); return ""; }
+        }
+        // valor do primeiro descendente com esse nome (qualquer namespace), "" se não há
+        static string V(XElement e, string nome) => e?.Descendants().FirstOrDefault(x => x.Name.LocalName == nome)?.Value ?? "";
+        static string Texto(XElement e) => e.ToString(SaveOptions.DisableFormatting);
+        static string SemDeclaracao(string xml) => Regex.Replace(xml, @"<\?xml[^>]*\?>", "").Trim();
+        // grupo a partir de pares nome, valor; valores vazios ficam de fora
+        static string Grupo(string tag, params string[] campos)
+        {
+            var conteudo = "";
+            for (int i = 0; i < campos.Length; i += 2)
+                if (!string.IsNullOrEmpty(campos[i + 1])) conteudo += "<" + campos[i] + ">" + SecurityElement.Escape(campos[i + 1]) + "</" + campos[i] + ">";
+            return "<" + tag + ">" + conteudo + "</" + tag + ">";
+        }
     }
 }
