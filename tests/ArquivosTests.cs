@@ -9,9 +9,6 @@ public class ArquivosTests
     const string Ret = "<retConsReciNFe xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"3.10\"><tpAmb>2</tpAmb><verAplic>T</verAplic><nRec>351000000000001</nRec><cStat>104</cStat>" +
         "<xMotivo>Lote processado</xMotivo><cUF>35</cUF><protNFe versao=\"3.10\"><infProt><chNFe>1</chNFe><nProt>9</nProt></infProt></protNFe>" +
         "<protNFe versao=\"3.10\"><infProt><chNFe>35000000000000000000000000000000000000000099</chNFe><nProt>8</nProt></infProt></protNFe></retConsReciNFe>";
-    static string NFe(string chave, string vNF) => "<NFe xmlns=\"http://www.portalfiscal.inf.br/nfe\"><infNFe versao=\"3.10\" Id=\"NFe" + chave + "\"><ide><cUF>35</cUF><tpAmb>2</tpAmb>" +
-        "<verProc>1</verProc></ide><emit><CNPJ>12345678000195</CNPJ><IE>1</IE></emit><dest><CPF>123</CPF><UF>SP</UF></dest><total><ICMSTot><vICMS>1.00</vICMS><vST>0.00</vST>" +
-        "<vNF>" + vNF + "</vNF></ICMSTot></total></infNFe></NFe>";
 
     [Fact]
     public void ChaveDeAcessoComDigitoModulo11()
@@ -56,7 +53,7 @@ public class ArquivosTests
     [Fact]
     public void LoteProtocolosProcEDPEC()
     {
-        var lote = util.MontaLoteNFe("3.10", "7", NFe("35000000000000000000000000000000000000000099", "10.00") + NFe("35000000000000000000000000000000000000000098", "5.00"), out var qtde, out var r, out _);
+        var lote = util.MontaLoteNFe("3.10", "7", Ambiente.NFe("35000000000000000000000000000000000000000099", "10.00") + Ambiente.NFe("35000000000000000000000000000000000000000098", "5.00"), out var qtde, out var r, out _);
         Assert.Equal((2, 0), (qtde, r));
         Assert.Equal("<protNFe versao=\"3.10\"", util.PegaProtNFe(Ret, out _, out var tpAmb, out _, out var nRec, out var cStat, out _, out _, out _, out _, out var qtdeProt, out r, out _).Substring(0, 22));
         Assert.Equal((2, "351000000000001", 104, 2), (tpAmb, nRec, cStat, qtdeProt));

@@ -1,0 +1,25 @@
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+
+// O que os testes preparam: o certificado de teste na loja do usuário (Mono: certmgr) e uma NF-e mínima.
+static class Ambiente
+{
+    public static readonly string Certificado = "NFE UTIL TESTE:12345678000195";
+    static Ambiente()
+    {
+        var loja = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+        loja.Open(OpenFlags.ReadOnly);
+        if (loja.Certificates.Cast<X509Certificate2>().Any(c => c.Subject.Contains(Certificado))) return;
+        var pasta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "nfe_cert")).FullName;
+        foreach (var comando in new[] {
+            "openssl req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -days 3650 -subj \"/CN=" + Certificado + "\"",
+            "openssl pkcs12 -export -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -in c.pem -inkey k.pem -out c.pfx -passout pass:1234",
+            "openssl x509 -in c.pem -outform der -out c.cer", "certmgr -importKey -c -p 1234 My c.pfx", "certmgr -add -c My c.cer" })
+            Process.Start(new ProcessStartInfo("bash", "-c '" + comando + "'") { WorkingDirectory = pasta, UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
+    }
+    public static string NFe(string chave, string vNF) => "<NFe xmlns=\"http://www.portalfiscal.inf.br/nfe\"><infNFe versao=\"3.10\" Id=\"NFe" + chave + "\"><ide><cUF>35</cUF>" +
+        "<tpAmb>2</tpAmb><dhEmi>2015-01-02T10:00:00-02:00</dhEmi><verProc>1</verProc></ide><emit><CNPJ>12345678000195</CNPJ><xNome>EMITENTE</xNome><IE>1</IE></emit>" +
+        "<dest><CPF>123</CPF><UF>SP</UF></dest><total><ICMSTot><vICMS>1.00</vICMS><vST>0.00</vST><vNF>" + vNF + "</vNF></ICMSTot></total></infNFe></NFe>";
+}
