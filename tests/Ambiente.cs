@@ -1,6 +1,9 @@
 using System.Diagnostics;
+using System.Threading;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
 
 // O que os testes preparam: o certificado de teste na loja do usuário (Mono: certmgr) e uma NF-e mínima.
@@ -18,6 +21,23 @@ static class Ambiente
             "openssl pkcs12 -export -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -in c.pem -inkey k.pem -out c.pfx -passout pass:1234",
             "openssl x509 -in c.pem -outform der -out c.cer", "certmgr -importKey -c -p 1234 My c.pfx", "certmgr -add -c My c.cer" })
             Process.Start(new ProcessStartInfo("bash", "-c '" + comando + "'") { WorkingDirectory = pasta, UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
+    }
+    public static int Porta()
+    {
+        var escuta = new TcpListener(IPAddress.Loopback, 0);
+        escuta.Start();
+        var porta = ((IPEndPoint)escuta.LocalEndpoint).Port;
+        escuta.Stop();
+        return porta;
+    }
+    // inicia um servidor (python3 do Debian) e espera a porta abrir; quem chama o encerra com Kill
+    public static Process Servidor(string argumentos, int porta)
+    {
+        var processo = Process.Start(new ProcessStartInfo("/usr/bin/python3", argumentos) { UseShellExecute = false });
+        for (int i = 0; i < 100; i++)
+            try { new TcpClient("127.0.0.1", porta).Close(); break; }
+            catch (SocketException) { Thread.Sleep(100); }
+        return processo;
     }
     public static string NFe(string chave, string vNF) => "<NFe xmlns=\"http://www.portalfiscal.inf.br/nfe\"><infNFe versao=\"3.10\" Id=\"NFe" + chave + "\"><ide><cUF>35</cUF>" +
         "<tpAmb>2</tpAmb><dhEmi>2015-01-02T10:00:00-02:00</dhEmi><verProc>1</verProc></ide><emit><CNPJ>12345678000195</CNPJ><xNome>EMITENTE</xNome><IE>1</IE></emit>" +
