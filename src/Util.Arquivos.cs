@@ -54,7 +54,7 @@ namespace NFe_Util_2G
                         "vNF", V(n, "vNF"), "vICMS", V(n, "vICMS"), "vST", V(n, "vST"));
                 }
                 _resultado = Falha(0, "DPEC criada com " + nfes.Count + " NF-e", out _msgResultado);
-                return "<envDPEC xmlns=\"" + NS + "\" versao=\"1.01\"><infDPEC Id=\"DPEC" + V(emit, "CNPJ") + "\">" + dpec + "</infDPEC></envDPEC>";
+                return Msg("envDPEC", "1.01", "<infDPEC Id=\"DPEC" + V(emit, "CNPJ") + "\">" + dpec + "</infDPEC>");
             }
             catch (Exception e)
             {
@@ -103,14 +103,14 @@ namespace NFe_Util_2G
         public string ConverteArquivoBase64(string nomeArquivo, out int cResultado, out string msgResultado) => encodeBase64(nomeArquivo, out cResultado, out msgResultado);
         public string MontaLoteNFe(string versao, string idLote, string NFe, out int quantidadeNFe, out int cResultado, out string msgResultado)
         {
-            var lote = Lote(versao, idLote, NFe, versao == "2.00" ? "" : "0");
+            var lote = Lote(versao, idLote, NFe, null);
             int qtde = 0;
             Executa(() => (qtde = XElement.Parse(lote).Elements(NS + "NFe").Count()).ToString(), 5002, out cResultado, out msgResultado);
             quantidadeNFe = qtde;
             return cResultado == 0 ? lote : "";
         }
-        string Lote(string versao, string idLote, string NFe, string indSinc) => "<enviNFe xmlns=\"" + NS + "\" versao=\"" + versao + "\"><idLote>" + idLote + "</idLote>" +
-            (indSinc == "" ? "" : "<indSinc>" + indSinc + "</indSinc>") + SemDeclaracao(NFe) + "</enviNFe>";
+        string Lote(string versao, string idLote, string NFe, string indSinc) => Msg("enviNFe", versao, "<idLote>" + idLote + "</idLote>" +
+            (versao == "2.00" ? "" : "<indSinc>" + (indSinc ?? "0") + "</indSinc>") + SemDeclaracao(NFe));
         public string PegaProtNFe(string retConsReciNFe, out string versao, out int tpAmb, out string verAplic, out string nRec, out int cStat,
             out string xMotivo, out int cUF, out int cMsg, out string xMsg, out int qtdeProtNFe, out int cResultado, out string msgResultado)
         {
@@ -144,6 +144,6 @@ namespace NFe_Util_2G
             }
             catch (Exception e) { cResultado = Falha(5002, "XML ilegível: " + e.Message, out msgResultado); return ""; }
         }
-        string Proc(string versao, string NFe, string protNFe) => "<nfeProc xmlns=\"" + NS + "\" versao=\"" + versao + "\">" + SemDeclaracao(NFe) + protNFe + "</nfeProc>";
+        string Proc(string versao, string NFe, string protNFe) => Msg("nfeProc", versao, SemDeclaracao(NFe) + protNFe);
     }
 }

@@ -129,7 +129,7 @@ namespace NFe_Util_2G
             var nfe = XElement.Parse(assinada, LoadOptions.PreserveWhitespace);
             nfe.Element(NS + "infNFe").AddAfterSelf(new XElement(NS + "infNFeSupl", new XElement(NS + "qrCode", new XCData(urlNFCe))));
             assinada = Texto(nfe);
-            lote = Lote((string)nfe.Element(NS + "infNFe").Attribute("versao"), DateTime.Now.ToString("yyMMddHHmmss"), assinada, indSinc);
+            lote = Lote((string)nfe.Element(NS + "infNFe").Attribute("versao"), IdLote(), assinada, indSinc);
             return assinada;
         }
     }

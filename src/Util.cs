@@ -48,6 +48,7 @@ namespace NFe_Util_2G
         static string V(XElement e, string nome) => e?.Descendants().FirstOrDefault(x => x.Name.LocalName == nome)?.Value ?? "";
         static string Texto(XElement e) => e.ToString(SaveOptions.DisableFormatting);
         static string SemDeclaracao(string xml) => Regex.Replace(xml, @"<\?xml[^>]*\?>", "").Trim();
+        static string Msg(string raiz, string versao, string conteudo) => "<" + raiz + " xmlns=\"" + NS + "\" versao=\"" + versao + "\">" + conteudo + "</" + raiz + ">";
         // grupo a partir de pares nome, valor; valores vazios ficam de fora
         static string Grupo(string tag, params string[] campos)
         {

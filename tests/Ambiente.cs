@@ -39,6 +39,20 @@ static class Ambiente
             catch (SocketException) { Thread.Sleep(100); }
         return processo;
     }
+    // o stand-in da SEFAZ (stubs/sefaz.py) na porta do NFe_Util_2G.dll.config, um para todos os testes (o de uma execução anterior é encerrado)
+    static Process sefaz;
+    public static void Sefaz()
+    {
+        lock (Certificado)
+            if (sefaz == null)
+            {
+                var pasta = System.AppDomain.CurrentDomain.BaseDirectory;
+                while (!File.Exists(Path.Combine(pasta, "stubs/sefaz.py"))) pasta = Path.GetDirectoryName(pasta.TrimEnd('/'));
+                Process.Start("pkill", "-f stubs/sefaz.py").WaitForExit();
+                sefaz = Servidor(Path.Combine(pasta, "stubs/sefaz.py") + " 8765", 8765);
+            }
+    }
+    public static string NovaChave() => new NFe_Util_2G.Util().CriaChaveNFe2G("35", "15", "01", "12345678000195", "55", "1", "1", "1", "", out _, out _, out _, out var chave) == 0 ? chave : "";
     public static string NFe(string chave, string vNF) => "<NFe xmlns=\"http://www.portalfiscal.inf.br/nfe\"><infNFe versao=\"3.10\" Id=\"NFe" + chave + "\"><ide><cUF>35</cUF>" +
         "<tpAmb>2</tpAmb><dhEmi>2015-01-02T10:00:00-02:00</dhEmi><verProc>1</verProc></ide><emit><CNPJ>12345678000195</CNPJ><xNome>EMITENTE</xNome><IE>1</IE></emit>" +
         "<dest><CPF>123</CPF><UF>SP</UF></dest><total><ICMSTot><vICMS>1.00</vICMS><vST>0.00</vST><vNF>" + vNF + "</vNF></ICMSTot></total></infNFe></NFe>";

@@ -1,0 +1,94 @@
+#!/usr/bin/env python3
+# Stand-in dos web services da SEFAZ, para os testes e o exemplo (não é a SEFAZ: nenhuma regra fiscal).
+# Servidor HTTP em 127.0.0.1 (porta: 1º argumento, padrão 8765). Lê a mensagem de dados de cada pedido SOAP 1.2
+# (nfeDadosMsg, ou nfeDadosMsgZip em gzip+base64) e responde pelo seu elemento raiz, no mesmo envelope,
+# guardando em memória o que autorizou, para que as consultas seguintes respondam a partir disso.
+import base64, gzip, itertools, re, sys
+from datetime import datetime
+from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
+from xml.etree import ElementTree as ET
+
+NS = 'http://www.portalfiscal.inf.br/nfe'
+notas = {}     # chave -> {'cStat', 'prot', 'xml', 'eventos'}
+recibos = {}   # nRec -> protNFe autorizados no lote
+numeros = itertools.count(1)
+
+
+def agora():
+    return datetime.now().astimezone().isoformat(timespec='seconds')
+
+
+def v(e, tag):
+    x = e.find('.//{%s}%s' % (NS, tag))
+    return '' if x is None else x.text or ''
+
+
+def ret(raiz, dados, cStat, xMotivo, resto=''):
+    return (f'<{raiz} xmlns="{NS}" versao="{dados.get("versao")}"><tpAmb>{v(dados, "tpAmb") or 2}</tpAmb><verAplic>STAND-IN</verAplic>'
+            f'<cStat>{cStat}</cStat><xMotivo>{xMotivo}</xMotivo>{resto}</{raiz}>')
+
+
+def autoriza(nfe, xml, versao):
+    inf = nfe.find('{%s}infNFe' % NS)
+    chave, n = inf.get('Id')[3:], '%015d' % next(numeros)
+    digest = nfe.find('.//{http://www.w3.org/2000/09/xmldsig#}DigestValue').text
+    prot = (f'<protNFe versao="{versao}"><infProt Id="ID{n}"><tpAmb>{v(inf, "tpAmb")}</tpAmb><verAplic>STAND-IN</verAplic><chNFe>{chave}</chNFe>'
+            f'<dhRecbto>{agora()}</dhRecbto><nProt>{n}</nProt><digVal>{digest}</digVal><cStat>100</cStat><xMotivo>Autorizado o uso da NF-e</xMotivo></infProt></protNFe>')
+    notas[chave] = {'cStat': 100, 'prot': prot, 'xml': xml, 'eventos': []}
+    return prot
+
+
+def enviNFe(d, texto):
+    nfes = d.findall('{%s}NFe' % NS)
+    if any(n.find('{http://www.w3.org/2000/09/xmldsig#}Signature') is None for n in nfes):
+        return ret('retEnviNFe', d, 225, 'Rejeição: Falha no Schema XML do lote de NFe (NF-e sem assinatura)')
+    prots = ''.join(autoriza(n, x, d.get('versao')) for n, x in zip(nfes, re.findall(r'<NFe\b.*?</NFe>', texto, re.S)))
+    if v(d, 'indSinc') == '1':
+        return ret('retEnviNFe', d, 104, 'Lote processado', f'<dhRecbto>{agora()}</dhRecbto>{prots}')
+    nRec = '%015d' % next(numeros)
+    recibos[nRec] = prots
+    return ret('retEnviNFe', d, 103, 'Lote recebido com sucesso', f'<dhRecbto>{agora()}</dhRecbto><infRec><nRec>{nRec}</nRec><tMed>1</tMed></infRec>')
+
+
+def consReciNFe(d, texto):
+    nRec = v(d, 'nRec')
+    if nRec not in recibos:
+        return ret('retConsReciNFe', d, 106, 'Lote não localizado', f'<nRec>{nRec}</nRec>')
+    return ret('retConsReciNFe', d, 104, 'Lote processado', f'<nRec>{nRec}</nRec>{recibos[nRec]}')
+
+
+def consSitNFe(d, texto):
+    nota = notas.get(v(d, 'chNFe'))
+    if not nota:
+        return ret('retConsSitNFe', d, 217, 'Rejeição: NF-e não consta na base de dados da SEFAZ')
+    motivo = 'Autorizado o uso da NF-e' if nota['cStat'] == 100 else 'Cancelamento de NF-e homologado'
+    return ret('retConsSitNFe', d, nota['cStat'], motivo, f'<chNFe>{v(d, "chNFe")}</chNFe>' + nota['prot'] + ''.join(nota['eventos']))
+
+
+def consStatServ(d, texto):
+    return ret('retConsStatServ', d, 107, 'Serviço em Operação', f'<cUF>{v(d, "cUF")}</cUF><dhRecbto>{agora()}</dhRecbto><tMed>1</tMed>')
+
+
+class Sefaz(BaseHTTPRequestHandler):
+    def log_message(self, *args):
+        pass
+
+    def do_POST(self):
+        corpo = self.rfile.read(int(self.headers['Content-Length'])).decode('utf-8')
+        zipado = re.search(r'<nfeDadosMsgZip[^>]*>(.*?)</nfeDadosMsgZip>', corpo, re.S)
+        texto = gzip.decompress(base64.b64decode(zipado.group(1))).decode('utf-8') if zipado else \
+            re.search(r'<nfeDadosMsg[^>]*>(.*)</nfeDadosMsg>', corpo, re.S).group(1)
+        dados = ET.fromstring(texto)
+        servico = self.path.rstrip('/').split('/')[-1]
+        resposta = globals()[dados.tag.split('}')[-1]](dados, texto)
+        envelope = (f'<?xml version="1.0" encoding="utf-8"?><soap12:Envelope xmlns:soap12="http://www.w3.org/2003/05/soap-envelope"><soap12:Body>'
+                    f'<nfeResultMsg xmlns="http://www.portalfiscal.inf.br/nfe/wsdl/{servico}">{resposta}</nfeResultMsg></soap12:Body></soap12:Envelope>').encode('utf-8')
+        self.send_response(200)
+        self.send_header('Content-Type', 'application/soap+xml; charset=utf-8')
+        self.send_header('Content-Length', str(len(envelope)))
+        self.end_headers()
+        self.wfile.write(envelope)
+
+
+if __name__ == '__main__':
+    ThreadingHTTPServer(('127.0.0.1', int(sys.argv[1]) if len(sys.argv) > 1 else 8765), Sefaz).serve_forever()
