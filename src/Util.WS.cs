@@ -4,7 +4,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
@@ -140,7 +139,7 @@ namespace NFe_Util_2G
         {
             ret = null;
             msgRetWS = "";
-            var config = ConfigurationManager.OpenExeConfiguration(Assembly.GetExecutingAssembly().Location).AppSettings.Settings;
+            var config = ConfigurationManager.OpenExeConfiguration(Dll).AppSettings.Settings;
             var endereco = (config[sigla + "." + tipoAmbiente] ?? config[sigla] ?? config["url"])?.Value;
             if (endereco == null) return Falha(5006, "Endereço do serviço não configurado: " + sigla, out msgResultado);
             var cert = Certificado(nomeCertificado);

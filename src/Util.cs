@@ -20,15 +20,16 @@ namespace NFe_Util_2G
         public string Versao2G(out string DLL_nome, out string DLL_versao, out string DLL_data, out string DLL_dataValidade, out string URL_versao,
             out string URL_data)
         {
-            var dll = Assembly.GetExecutingAssembly().Location;
-            DLL_nome = Path.GetFileName(dll);
-            DLL_versao = FileVersionInfo.GetVersionInfo(dll).FileVersion;
-            DLL_data = File.GetLastWriteTime(dll).ToString("yyyy-MM-dd");
+            DLL_nome = Path.GetFileName(Dll);
+            DLL_versao = FileVersionInfo.GetVersionInfo(Dll).FileVersion;
+            DLL_data = File.GetLastWriteTime(Dll).ToString("yyyy-MM-dd");
             DLL_dataValidade = URL_versao = URL_data = "";
             return Versao();
         }
         public string versaoLicenca(string CNPJ, string licenca) => Versao() + " - CNPJ: " + CNPJ + " - licença: " + licenca;
-            static readonly XNamespace NS = "http://www.portalfiscal.inf.br/nfe";
+            // caminho da DLL (não o da cópia de sombra), ao lado do qual ficam a configuração e os schemas
+        static string Dll => new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath;
+        static readonly XNamespace NS = "http://www.portalfiscal.inf.br/nfe";
         static int Falha(int codigo, string msg, out string msgResultado)
         {
             msgResultado = msg;

@@ -55,5 +55,6 @@ static class Ambiente
     public static string NovaChave() => new NFe_Util_2G.Util().CriaChaveNFe2G("35", "15", "01", "12345678000195", "55", "1", "1", "1", "", out _, out _, out _, out var chave) == 0 ? chave : "";
     public static string NFe(string chave, string vNF) => "<NFe xmlns=\"http://www.portalfiscal.inf.br/nfe\"><infNFe versao=\"3.10\" Id=\"NFe" + chave + "\"><ide><cUF>35</cUF>" +
         "<tpAmb>2</tpAmb><dhEmi>2015-01-02T10:00:00-02:00</dhEmi><verProc>1</verProc></ide><emit><CNPJ>12345678000195</CNPJ><xNome>EMITENTE</xNome><IE>1</IE></emit>" +
-        "<dest><CPF>123</CPF><UF>SP</UF></dest><total><ICMSTot><vICMS>1.00</vICMS><vST>0.00</vST><vNF>" + vNF + "</vNF></ICMSTot></total></infNFe></NFe>";
+        "<dest><CPF>123</CPF><UF>SP</UF></dest><det nItem=\"1\"><prod><xProd>ITEM</xProd></prod></det><total><ICMSTot><vICMS>1.00</vICMS><vST>0.00</vST><vNF>" + vNF +
+        "</vNF></ICMSTot></total><transp><modFrete>9</modFrete></transp></infNFe></NFe>";
 }

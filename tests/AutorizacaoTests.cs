@@ -48,7 +48,7 @@ public class AutorizacaoTests
         var lote = util.MontaLoteNFe("2.00", "1", Ambiente.NFe(Ambiente.NovaChave(), "1.00"), out _, out _, out _);
         Assert.Equal(225, util.EnviaLote2G("SP", 2, c, "2.00", ref lote, out _, out _, out var nRec, out _, out _, "", "", "", ""));
         Assert.Equal(5004, util.ConsultaStatus2G("SP", "SP", 2, "NINGUEM", "3.10", out _, out _, out _, "", "", ""));
-        var config = ConfigurationManager.OpenExeConfiguration(typeof(Util).Assembly.Location);
+        var config = ConfigurationManager.OpenExeConfiguration(new System.Uri(typeof(Util).Assembly.CodeBase).LocalPath);
         if (config.AppSettings.Settings["PARADO"] == null) config.AppSettings.Settings.Add("PARADO", "http://127.0.0.1:9");
         config.Save();
         Assert.Equal(5005, util.ConsultaStatus2G("PARADO", "SP", 2, c, "3.10", out _, out _, out _, "", "", ""));

@@ -10,7 +10,7 @@ public class VersaoTests
     {
         NFe_Util_2G_Interface util = (NFe_Util_2G_Interface)Activator.CreateInstance(Type.GetType("NFe_Util_2G.Util, NFe_Util_2G"));
         var texto = util.Versao2G(out var nome, out var versao, out var data, out var validade, out var urlVersao, out var urlData);
-        var dll = typeof(Util).Assembly.Location;
+        var dll = new Uri(typeof(Util).Assembly.CodeBase).LocalPath;
         Assert.Equal("NFe_Util_2G.dll", nome);
         Assert.Equal("2.0.0.0", versao);
         Assert.Equal(File.GetLastWriteTime(dll).ToString("yyyy-MM-dd"), data);
