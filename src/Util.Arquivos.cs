@@ -9,14 +9,15 @@ namespace NFe_Util_2G
 {
     public partial class Util
     {
-        public int CriaChaveNFe(string cUF, string Ano, string Mes, string CNPJ, string modelo, string serie, string numero, string codigoSeguranca,
+        public int CriaChaveNFe(string cUF, string Ano, string Mes, string CNPJ, string modelo, string serie, string numero, string codigoSeguranca, out string msgResultado,
+            out string cNF, out string cDV, out string chaveNFe) =>
+            Chave(out msgResultado, out cNF, out cDV, out chaveNFe, ("cUF", cUF, 2), ("Ano", Ano, 2), ("Mes", Mes, 2), ("CNPJ", CNPJ, 14), ("modelo", modelo, 2),
+                ("serie", serie, 3), ("numero", numero, 9), ("codigoSeguranca", codigoSeguranca == "" ? Aleatorio.Next(999999999).ToString() : codigoSeguranca, 9));
+        public int CriaChaveNFe2G(string cUF, string Ano, string Mes, string CNPJ, string modelo, string serie, string numero, string tpEmis, string codigoSeguranca,
             out string msgResultado, out string cNF, out string cDV, out string chaveNFe) =>
             Chave(out msgResultado, out cNF, out cDV, out chaveNFe, ("cUF", cUF, 2), ("Ano", Ano, 2), ("Mes", Mes, 2), ("CNPJ", CNPJ, 14), ("modelo", modelo, 2),
-                ("serie", serie, 3), ("numero", numero, 9), ("codigoSeguranca", codigoSeguranca == "" ? new Random().Next(999999999).ToString() : codigoSeguranca, 9));
-        public int CriaChaveNFe2G(string cUF, string Ano, string Mes, string CNPJ, string modelo, string serie, string numero, string tpEmis,
-            string codigoSeguranca, out string msgResultado, out string cNF, out string cDV, out string chaveNFe) =>
-            Chave(out msgResultado, out cNF, out cDV, out chaveNFe, ("cUF", cUF, 2), ("Ano", Ano, 2), ("Mes", Mes, 2), ("CNPJ", CNPJ, 14), ("modelo", modelo, 2),
-                ("serie", serie, 3), ("numero", numero, 9), ("tpEmis", tpEmis, 1), ("codigoSeguranca", codigoSeguranca == "" ? new Random().Next(99999999).ToString() : codigoSeguranca, 8));
+                ("serie", serie, 3), ("numero", numero, 9), ("tpEmis", tpEmis, 1), ("codigoSeguranca", codigoSeguranca == "" ? Aleatorio.Next(99999999).ToString() : codigoSeguranca, 8));
+        static readonly Random Aleatorio = new Random();
         int Chave(out string msgResultado, out string cNF, out string cDV, out string chaveNFe, params (string nome, string valor, int tamanho)[] campos)
         {
             cNF = cDV = chaveNFe = "";
@@ -63,8 +64,8 @@ namespace NFe_Util_2G
                 return "";
             }
         }
-        public int CriaCodigoBarrasContingencia(string cUF, int tipoEmissao, string CNPJ, double valorTotalNFe, int destaqueICMSproprio,
-            int destaqueICMSST, DateTime dataEmissaoNFe, out string codigoBarras, out string msgResultado)
+        public int CriaCodigoBarrasContingencia(string cUF, int tipoEmissao, string CNPJ, double valorTotalNFe, int destaqueICMSproprio, int destaqueICMSST, DateTime dataEmissaoNFe,
+            out string codigoBarras, out string msgResultado)
         {
             codigoBarras = "";
             if (!Numerico(cUF, 2) || !Numerico(CNPJ, 14)) return Falha(5001, "cUF ou CNPJ não numérico ou longo demais", out msgResultado);
@@ -111,8 +112,8 @@ namespace NFe_Util_2G
         }
         string Lote(string versao, string idLote, string NFe, string indSinc) => Msg("enviNFe", versao, "<idLote>" + idLote + "</idLote>" +
             (versao == "2.00" ? "" : "<indSinc>" + (indSinc ?? "0") + "</indSinc>") + SemDeclaracao(NFe));
-        public string PegaProtNFe(string retConsReciNFe, out string versao, out int tpAmb, out string verAplic, out string nRec, out int cStat,
-            out string xMotivo, out int cUF, out int cMsg, out string xMsg, out int qtdeProtNFe, out int cResultado, out string msgResultado)
+        public string PegaProtNFe(string retConsReciNFe, out string versao, out int tpAmb, out string verAplic, out string nRec, out int cStat, out string xMotivo, out int cUF,
+            out int cMsg, out string xMsg, out int qtdeProtNFe, out int cResultado, out string msgResultado)
         {
             versao = verAplic = nRec = xMotivo = xMsg = "";
             tpAmb = cStat = cUF = cMsg = qtdeProtNFe = 0;
@@ -127,8 +128,7 @@ namespace NFe_Util_2G
             cResultado = Falha(0, cStat + " - " + xMotivo, out msgResultado);
             return string.Concat(prot.Select(Texto));
         }
-        public string MontaProcNFe(string versao, string enviNFe, string retConsReciNFe, out int qtdeNFe, out int qtdeProcNFe, out int cResultado,
-            out string msgResultado)
+        public string MontaProcNFe(string versao, string enviNFe, string retConsReciNFe, out int qtdeNFe, out int qtdeProcNFe, out int cResultado, out string msgResultado)
         {
             qtdeNFe = qtdeProcNFe = 0;
             try

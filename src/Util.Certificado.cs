@@ -38,8 +38,8 @@ namespace NFe_Util_2G
             resultado = Falha(0, "XML assinado", out msgResultado);
             return doc.OuterXml;
         }
-        public int ValidaAssinatura(string XML, out string msgResultado, out string Titular, out string CNPJ, out string NroSerie,
-            out string Emissor, out string InicioValidade, out string FimValidade)
+        public int ValidaAssinatura(string XML, out string msgResultado, out string Titular, out string CNPJ, out string NroSerie, out string Emissor, out string InicioValidade,
+            out string FimValidade)
         {
             Titular = CNPJ = NroSerie = Emissor = InicioValidade = FimValidade = "";
             var doc = new XmlDocument();
@@ -70,8 +70,8 @@ namespace NFe_Util_2G
             NomeCertificado = (string)lista.SelectedItem;
             return Falha(0, "Certificado selecionado", out MsgResultado);
         }
-        public int PegaDadosCertificado(ref string Nome, out string MsgResultado, out string Titular, out string CNPJ, out string NroSerie,
-            out string Emissor, out string InicioValidade, out string FimValidade)
+        public int PegaDadosCertificado(ref string Nome, out string MsgResultado, out string Titular, out string CNPJ, out string NroSerie, out string Emissor,
+            out string InicioValidade, out string FimValidade)
         {
             Titular = CNPJ = NroSerie = Emissor = InicioValidade = FimValidade = "";
             var cert = Certificado(Nome);
@@ -118,8 +118,8 @@ namespace NFe_Util_2G
             catch (Exception e) { return Falha(5003, "QR Code não gravado: " + e.Message, out msgResultado); }
             return Falha(0, "QR Code gravado em " + nomeArquivo, out msgResultado);
         }
-        public string AssinarNFCe(string NFe, string nomeCertificado, string idToken, string Token, string versaoQRCode, string URLConsulta,
-            string indSinc, out int cStat, out string msgResultado, out string lote, out string urlNFCe)
+        public string AssinarNFCe(string NFe, string nomeCertificado, string idToken, string Token, string versaoQRCode, string URLConsulta, string indSinc, out int cStat,
+            out string msgResultado, out string lote, out string urlNFCe)
         {
             lote = urlNFCe = "";
             var assinada = Assinar(NFe, "infNFe", nomeCertificado, out cStat, out msgResultado);

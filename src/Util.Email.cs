@@ -8,34 +8,28 @@ namespace NFe_Util_2G
 {
     public partial class Util
     {
-        public int EnvEmail(string emailRemetente, string nomeRemetente, string emailDestinatario, string emailBcc, string assunto, string mensagem,
-            string arquivos, string smtpCliente, string smtpPorta, string smtpSSL, string smtpUsuario, string smtpSenha, string HTML,
-            string confirmacao, out string msgResultado) => EnvEmail2(emailRemetente, nomeRemetente, emailDestinatario, emailBcc, assunto, mensagem,
+        public int EnvEmail(string emailRemetente, string nomeRemetente, string emailDestinatario, string emailBcc, string assunto, string mensagem, string arquivos,
+            string smtpCliente, string smtpPorta, string smtpSSL, string smtpUsuario, string smtpSenha, string HTML, string confirmacao, out string msgResultado) => EnvEmail2(emailRemetente, nomeRemetente, emailDestinatario, emailBcc, assunto, mensagem,
             arquivos, smtpCliente, smtpPorta, smtpSSL, smtpUsuario, smtpSenha, HTML, confirmacao, out msgResultado, "100000");
-        public int ftpUpload(string servidorFTP, string nomeArquivoRemoto, string nomeArquivoLocal, string usuario, string senha,
-            out string msgResultado) => Ftp(WebRequestMethods.Ftp.UploadFile, servidorFTP, nomeArquivoRemoto, nomeArquivoLocal, usuario, senha, out msgResultado);
-        public int ftpDownload(string servidorFTP, string nomeArquivoRemoto, string nomeArquivoLocal, string usuario, string senha,
-            out string msgResultado) => Ftp(WebRequestMethods.Ftp.DownloadFile, servidorFTP, nomeArquivoRemoto, nomeArquivoLocal, usuario, senha, out msgResultado);
-        int Ftp(string metodo, string servidorFTP, string nomeArquivoRemoto, string nomeArquivoLocal, string usuario, string senha, out string msgResultado)
+        public int ftpUpload(string servidorFTP, string nomeArquivoRemoto, string nomeArquivoLocal, string usuario, string senha, out string msgResultado) => Ftp(true, servidorFTP, nomeArquivoRemoto, nomeArquivoLocal, usuario, senha, out msgResultado);
+        public int ftpDownload(string servidorFTP, string nomeArquivoRemoto, string nomeArquivoLocal, string usuario, string senha, out string msgResultado) => Ftp(false, servidorFTP, nomeArquivoRemoto, nomeArquivoLocal, usuario, senha, out msgResultado);
+        // envio ou download pelo FtpWebRequest do WebClient
+        int Ftp(bool envio, string servidorFTP, string nomeArquivoRemoto, string nomeArquivoLocal, string usuario, string senha, out string msgResultado)
         {
             try
             {
-                var pedido = (FtpWebRequest)WebRequest.Create((servidorFTP.Contains("://") ? "" : "ftp://") + servidorFTP.TrimEnd('/') + "/" + nomeArquivoRemoto);
-                pedido.Method = metodo;
-                pedido.Credentials = new NetworkCredential(usuario, senha);
-                if (metodo == WebRequestMethods.Ftp.UploadFile)
-                    using (var envio = pedido.GetRequestStream()) envio.Write(File.ReadAllBytes(nomeArquivoLocal), 0, (int)new FileInfo(nomeArquivoLocal).Length);
-                using (var resposta = pedido.GetResponse())
-                    if (metodo == WebRequestMethods.Ftp.DownloadFile) using (var arquivo = File.Create(nomeArquivoLocal)) resposta.GetResponseStream().CopyTo(arquivo);
+                var cliente = new WebClient { Credentials = new NetworkCredential(usuario, senha) };
+                var endereco = (servidorFTP.Contains("://") ? "" : "ftp://") + servidorFTP.TrimEnd('/') + "/" + nomeArquivoRemoto;
+                if (envio) cliente.UploadFile(endereco, nomeArquivoLocal);
+                else File.WriteAllBytes(nomeArquivoLocal, cliente.DownloadData(endereco));
             }
             catch (Exception e) { return Falha(5005, "FTP: " + e.Message, out msgResultado); }
             return Falha(0, "Transferência concluída", out msgResultado);
         }
-        public int EnvEmail2(string eMailRemetente, string nomeRemetente, string eMailDestinatario, string eMailBcc, string assunto, string mensagem,
-            string arquivos, string smtpCliente, string smtpPorta, string smtpSSL, string smtpUsuario, string smtpSenha, string HTML,
-            string confirmacao, out string msgResultado, string timeout)
+        public int EnvEmail2(string eMailRemetente, string nomeRemetente, string eMailDestinatario, string eMailBcc, string assunto, string mensagem, string arquivos,
+            string smtpCliente, string smtpPorta, string smtpSSL, string smtpUsuario, string smtpSenha, string HTML, string confirmacao, out string msgResultado, string timeout)
         {
-            var anexos = arquivos.Split(';').Select(a => a.Trim()).Where(a => a != "").ToList();
+            var anexos = arquivos.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
             var falta = anexos.FirstOrDefault(a => !File.Exists(a));
             if (falta != null) return Falha(5003, "Anexo não encontrado: " + falta, out msgResultado);
             var mail = new MailMessage { From = new MailAddress(eMailRemetente, nomeRemetente), Subject = assunto, Body = mensagem, IsBodyHtml = HTML == "S" };
@@ -43,16 +37,10 @@ namespace NFe_Util_2G
             if (eMailBcc != "") mail.Bcc.Add(eMailBcc.Replace(';', ','));
             anexos.ForEach(a => mail.Attachments.Add(new Attachment(a)));
             if (confirmacao == "S") mail.Headers.Add("Disposition-Notification-To", eMailRemetente);
-            try
-            {
-                using (var smtp = new SmtpClient(smtpCliente, int.Parse(smtpPorta)) { EnableSsl = smtpSSL == "S", Timeout = int.Parse(timeout) })
-                {
-                    if (smtpUsuario != "") smtp.Credentials = new NetworkCredential(smtpUsuario, smtpSenha);
-                    smtp.Send(mail);
-                }
-            }
+            var smtp = new SmtpClient(smtpCliente, int.Parse(smtpPorta)) { EnableSsl = smtpSSL == "S", Timeout = int.Parse(timeout) };
+            if (smtpUsuario != "") smtp.Credentials = new NetworkCredential(smtpUsuario, smtpSenha);
+            try { using (mail) smtp.Send(mail); }
             catch (Exception e) { return Falha(5005, "Servidor SMTP não respondeu: " + e.Message + " " + e.InnerException?.Message, out msgResultado); }
-            finally { mail.Dispose(); }
             return Falha(0, "E-mail enviado", out msgResultado);
         }
     }

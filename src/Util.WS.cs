@@ -12,15 +12,14 @@ namespace NFe_Util_2G
 {
     public partial class Util
     {
-        public int ConsultaStatus2G(string siglaWS, string siglaUF, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados,
-            out string msgRetWS, out string msgResultado, string proxy, string usuario, string senha)
+        public int ConsultaStatus2G(string siglaWS, string siglaUF, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out string msgRetWS,
+            out string msgResultado, string proxy, string usuario, string senha)
         {
             msgDados = Msg("consStatServ", versao, "<tpAmb>" + tipoAmbiente + "</tpAmb><cUF>" + CodigoUF(siglaUF) + "</cUF><xServ>STATUS</xServ>");
             return Envia(siglaWS, tipoAmbiente, "NfeStatusServico2", versao, msgDados, nomeCertificado, proxy, usuario, senha, out _, out msgRetWS, out msgResultado);
         }
-        public int EnviaLote2G(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, ref string msgDados, out string msgRetWS,
-            out string msgResultado, out string nRec, out string dhRecbto, out string tMed, string proxy, string usuario, string senha,
-            string licenca) => EnviaLote("NfeRecepcao2", siglaWS, tipoAmbiente, nomeCertificado, versao, msgDados, false, out msgRetWS, out msgResultado, out nRec,
+        public int EnviaLote2G(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, ref string msgDados, out string msgRetWS, out string msgResultado,
+            out string nRec, out string dhRecbto, out string tMed, string proxy, string usuario, string senha, string licenca) => EnviaLote("NfeRecepcao2", siglaWS, tipoAmbiente, nomeCertificado, versao, msgDados, false, out msgRetWS, out msgResultado, out nRec,
                 out dhRecbto, out tMed, proxy, usuario, senha);
         int EnviaLote(string servico, string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, string msgDados, bool zip, out string msgRetWS,
             out string msgResultado, out string nRec, out string dhRecbto, out string tMed, string proxy, string usuario, string senha)
@@ -31,8 +30,8 @@ namespace NFe_Util_2G
             tMed = V(ret, "tMed");
             return cStat;
         }
-        public string BuscaLote2G(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out int cStat,
-            out string msgResultado, string nroRecibo, out string cMsg, out string xMsg, string proxy, string usuario, string senha) =>
+        public string BuscaLote2G(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out int cStat, out string msgResultado,
+            string nroRecibo, out string cMsg, out string xMsg, string proxy, string usuario, string senha) =>
             BuscaLote("NfeRetRecepcao2", siglaWS, tipoAmbiente, nomeCertificado, versao, out msgDados, out cStat, out msgResultado, nroRecibo, out cMsg, out xMsg, proxy, usuario, senha);
         string BuscaLote(string servico, string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out int cStat,
             out string msgResultado, string nroRecibo, out string cMsg, out string xMsg, string proxy, string usuario, string senha)
@@ -43,8 +42,8 @@ namespace NFe_Util_2G
             xMsg = V(ret, "xMsg");
             return msgRetWS;
         }
-        public int ConsultaNF2G(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out string msgRetWS,
-            out string msgResultado, string chaveNFe, string proxy, string usuario, string senha) =>
+        public int ConsultaNF2G(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out string msgRetWS, out string msgResultado,
+            string chaveNFe, string proxy, string usuario, string senha) =>
             ConsultaNF(siglaWS, tipoAmbiente, nomeCertificado, versao, chaveNFe, proxy, usuario, senha, out msgDados, out _, out msgRetWS, out msgResultado);
         int ConsultaNF(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, string chaveNFe, string proxy, string usuario, string senha,
             out string msgDados, out XElement ret, out string msgRetWS, out string msgResultado)
@@ -52,9 +51,8 @@ namespace NFe_Util_2G
             msgDados = Msg("consSitNFe", versao, "<tpAmb>" + tipoAmbiente + "</tpAmb><xServ>CONSULTAR</xServ><chNFe>" + chaveNFe + "</chNFe>");
             return Envia(siglaWS, tipoAmbiente, "NfeConsulta2", versao, msgDados, nomeCertificado, proxy, usuario, senha, out ret, out msgRetWS, out msgResultado);
         }
-        public string EnviaNFe2G(string siglaWS, ref string NFe, string nomeCertificado, string versao, out string msgDados, out string msgRetWS,
-            out int cStat, out string msgResultado, out string nroRecibo, out string dhRecbto, out string tMed, string proxy, string usuario,
-            string senha, string licenca)
+        public string EnviaNFe2G(string siglaWS, ref string NFe, string nomeCertificado, string versao, out string msgDados, out string msgRetWS, out int cStat,
+            out string msgResultado, out string nroRecibo, out string dhRecbto, out string tMed, string proxy, string usuario, string senha, string licenca)
         {
             msgDados = msgRetWS = nroRecibo = dhRecbto = tMed = "";
             var assinada = Assinar(NFe, "infNFe", nomeCertificado, out cStat, out msgResultado);
@@ -65,9 +63,9 @@ namespace NFe_Util_2G
                 out msgResultado, out nroRecibo, out dhRecbto, out tMed, proxy, usuario, senha);
             return nroRecibo;
         }
-        public string BuscaNFe2G(string siglaWS, int tipoAmbiente, ref string NFeAssinada, string nroRecibo, string nomeCertificado, string versao,
-            out string msgDados, out string msgRetWS, out int cStat, out string msgResultado, out string nroProtocolo, out string dhProtocolo,
-            out string cMsg, out string xMsg, string proxy, string usuario, string senha, string licenca)
+        public string BuscaNFe2G(string siglaWS, int tipoAmbiente, ref string NFeAssinada, string nroRecibo, string nomeCertificado, string versao, out string msgDados,
+            out string msgRetWS, out int cStat, out string msgResultado, out string nroProtocolo, out string dhProtocolo, out string cMsg, out string xMsg, string proxy,
+            string usuario, string senha, string licenca)
         {
             msgRetWS = BuscaLote(versao == "2.00" ? "NfeRetRecepcao2" : "NfeRetAutorizacao", siglaWS, tipoAmbiente, nomeCertificado, versao, out msgDados, out cStat,
                 out msgResultado, nroRecibo, out cMsg, out xMsg, proxy, usuario, senha);
@@ -84,20 +82,19 @@ namespace NFe_Util_2G
             msgResultado = cStat + " - " + V(prot, "xMotivo");
             return nroProtocolo == "" ? "" : Proc((string)prot.Attribute("versao"), NFeAssinada, Texto(prot));
         }
-        public string CriaProcNFe(ref string NFeAssinada, out string protocolo, out int resultado, string nomeCertificado, out string msgResultado,
-            string proxy, string usuario, string senha) =>
+        public string CriaProcNFe(ref string NFeAssinada, out string protocolo, out int resultado, string nomeCertificado, out string msgResultado, string proxy, string usuario,
+            string senha) =>
             CriaProcNFe2G(SiglaUF(ChaveDe(NFeAssinada).Substring(0, 2)), ref NFeAssinada, out protocolo, out _, out resultado, nomeCertificado, out msgResultado, proxy, usuario, senha);
-        public string CriaProcNFe2G(string siglaWS, ref string NFeAssinada, out string protocolo, out string retCancNFe, out int resultado,
-            string nomeCertificado, out string msgResultado, string proxy, string usuario, string senha)
+        public string CriaProcNFe2G(string siglaWS, ref string NFeAssinada, out string protocolo, out string retCancNFe, out int resultado, string nomeCertificado,
+            out string msgResultado, string proxy, string usuario, string senha)
         {
             var versao = (string)XElement.Parse(NFeAssinada).Descendants(NS + "infNFe").First().Attribute("versao");
             resultado = ConsultaNF(siglaWS, Ambiente(NFeAssinada), nomeCertificado, versao, ChaveDe(NFeAssinada), proxy, usuario, senha, out _, out var ret, out var msgRetWS, out msgResultado);
             retCancNFe = string.Concat(ret?.Elements().Where(e => e.Name.LocalName == "retCancNFe" || V(e, "tpEvento") == "110111").Select(Texto) ?? new string[0]);
             return ProcNFe(NFeAssinada, msgRetWS, ref resultado, ref msgResultado, out protocolo, out _);
         }
-        public string EnviaNFSincrono(string siglaWS, string NFe, string nomeCertificado, string versao, out string msgDados, out string msgRetWS,
-            out int cStat, out string msgResultado, out string nroProtocolo, out string dhProtocolo, out string NFAssinada, string proxy,
-            string usuario, string senha, string licenca)
+        public string EnviaNFSincrono(string siglaWS, string NFe, string nomeCertificado, string versao, out string msgDados, out string msgRetWS, out int cStat,
+            out string msgResultado, out string nroProtocolo, out string dhProtocolo, out string NFAssinada, string proxy, string usuario, string senha, string licenca)
         {
             msgDados = msgRetWS = nroProtocolo = dhProtocolo = "";
             NFAssinada = Assinar(NFe, "infNFe", nomeCertificado, out cStat, out msgResultado);
@@ -106,15 +103,13 @@ namespace NFe_Util_2G
             cStat = Envia(siglaWS, Ambiente(NFAssinada), "NfeAutorizacao", versao, msgDados, nomeCertificado, proxy, usuario, senha, out _, out msgRetWS, out msgResultado);
             return ProcNFe(NFAssinada, msgRetWS, ref cStat, ref msgResultado, out nroProtocolo, out dhProtocolo);
         }
-        public int EnviaLoteV3(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, string msgDados, int GZip,
-            out string msgRetWS, out string msgResultado, out string nRec, out string dhRecbto, out string tMed, string proxy, string usuario,
-            string senha, string licenca) => EnviaLote("NfeAutorizacao", siglaWS, tipoAmbiente, nomeCertificado, versao, msgDados, GZip == 1, out msgRetWS, out msgResultado,
+        public int EnviaLoteV3(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, string msgDados, int GZip, out string msgRetWS, out string msgResultado,
+            out string nRec, out string dhRecbto, out string tMed, string proxy, string usuario, string senha, string licenca) => EnviaLote("NfeAutorizacao", siglaWS, tipoAmbiente, nomeCertificado, versao, msgDados, GZip == 1, out msgRetWS, out msgResultado,
                 out nRec, out dhRecbto, out tMed, proxy, usuario, senha);
-        public string BuscaLoteV3(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out int cStat,
-            out string msgResultado, string nroRecibo, out string cMsg, out string xMsg, string proxy, string usuario, string senha) =>
+        public string BuscaLoteV3(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out int cStat, out string msgResultado,
+            string nroRecibo, out string cMsg, out string xMsg, string proxy, string usuario, string senha) =>
             BuscaLote("NfeRetAutorizacao", siglaWS, tipoAmbiente, nomeCertificado, versao, out msgDados, out cStat, out msgResultado, nroRecibo, out cMsg, out xMsg, proxy, usuario, senha);
-        public string ValidaProcNFe(string nomeArquivo, out int resultado, string nomeCertificado, out string msgResultado, string proxy_Opc,
-            string usuario_Opc, string senha_Opc)
+        public string ValidaProcNFe(string nomeArquivo, out int resultado, string nomeCertificado, out string msgResultado, string proxy_Opc, string usuario_Opc, string senha_Opc)
         {
             XElement protArquivo;
             try { protArquivo = XElement.Load(nomeArquivo).Descendants(NS + "protNFe").First(); }

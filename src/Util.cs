@@ -17,8 +17,7 @@ namespace NFe_Util_2G
     public partial class Util : NFe_Util_2G_Interface
     {
         public string Versao() => "NFe_Util_2G " + Assembly.GetExecutingAssembly().GetName().Version;
-        public string Versao2G(out string DLL_nome, out string DLL_versao, out string DLL_data, out string DLL_dataValidade, out string URL_versao,
-            out string URL_data)
+        public string Versao2G(out string DLL_nome, out string DLL_versao, out string DLL_data, out string DLL_dataValidade, out string URL_versao, out string URL_data)
         {
             DLL_nome = Path.GetFileName(Dll);
             DLL_versao = FileVersionInfo.GetVersionInfo(Dll).FileVersion;
@@ -27,8 +26,10 @@ namespace NFe_Util_2G
             return Versao();
         }
         public string versaoLicenca(string CNPJ, string licenca) => Versao() + " - CNPJ: " + CNPJ + " - licença: " + licenca;
-            // caminho da DLL (não o da cópia de sombra), ao lado do qual ficam a configuração e os schemas
+            // caminho da DLL (não o da cópia de sombra), ao lado do qual fica a configuração
         static string Dll => new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath;
+        // o que as áreas ainda não feitas lançam
+        static NotImplementedException Falta => new NotImplementedException();
         static readonly XNamespace NS = "http://www.portalfiscal.inf.br/nfe";
         static int Falha(int codigo, string msg, out string msgResultado)
         {
@@ -50,13 +51,14 @@ namespace NFe_Util_2G
         static string Texto(XElement e) => e.ToString(SaveOptions.DisableFormatting);
         static string SemDeclaracao(string xml) => Regex.Replace(xml, @"<\?xml[^>]*\?>", "").Trim();
         static string Msg(string raiz, string versao, string conteudo) => "<" + raiz + " xmlns=\"" + NS + "\" versao=\"" + versao + "\">" + conteudo + "</" + raiz + ">";
-        // grupo a partir de pares nome, valor; valores vazios ficam de fora
-        static string Grupo(string tag, params string[] campos)
+        // campos a partir de pares nome, valor; valores vazios ficam de fora
+        static string Campos(params string[] campos)
         {
             var conteudo = "";
             for (int i = 0; i < campos.Length; i += 2)
                 if (!string.IsNullOrEmpty(campos[i + 1])) conteudo += "<" + campos[i] + ">" + SecurityElement.Escape(campos[i + 1]) + "</" + campos[i] + ">";
-            return "<" + tag + ">" + conteudo + "</" + tag + ">";
+            return conteudo;
         }
+        static string Grupo(string tag, params string[] campos) => "<" + tag + ">" + Campos(campos) + "</" + tag + ">";
     }
 }

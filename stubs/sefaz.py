@@ -2,14 +2,14 @@
 # Stand-in dos web services da SEFAZ, para os testes e o exemplo (não é a SEFAZ: nenhuma regra fiscal).
 # Servidor HTTP em 127.0.0.1 (porta: 1º argumento, padrão 8765). Lê a mensagem de dados de cada pedido SOAP 1.2
 # (nfeDadosMsg, ou nfeDadosMsgZip em gzip+base64) e responde pelo seu elemento raiz, no mesmo envelope,
-# guardando em memória o que autorizou, para que as consultas seguintes respondam a partir disso.
+# guardando em memória o que autorizou, cancelou e registrou, para que as consultas seguintes respondam a partir disso.
 import base64, gzip, itertools, re, sys
 from datetime import datetime
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from xml.etree import ElementTree as ET
 
 NS = 'http://www.portalfiscal.inf.br/nfe'
-notas = {}     # chave -> {'cStat', 'prot', 'xml', 'eventos'}
+notas = {}     # chave -> {'cStat', 'prot', 'eventos'}
 recibos = {}   # nRec -> protNFe autorizados no lote
 numeros = itertools.count(1)
 
@@ -28,13 +28,17 @@ def ret(raiz, dados, cStat, xMotivo, resto=''):
             f'<cStat>{cStat}</cStat><xMotivo>{xMotivo}</xMotivo>{resto}</{raiz}>')
 
 
-def autoriza(nfe, xml, versao):
+def numero():
+    return '%015d' % next(numeros)
+
+
+def autoriza(nfe, versao):
     inf = nfe.find('{%s}infNFe' % NS)
-    chave, n = inf.get('Id')[3:], '%015d' % next(numeros)
+    chave, n = inf.get('Id')[3:], numero()
     digest = nfe.find('.//{http://www.w3.org/2000/09/xmldsig#}DigestValue').text
     prot = (f'<protNFe versao="{versao}"><infProt Id="ID{n}"><tpAmb>{v(inf, "tpAmb")}</tpAmb><verAplic>STAND-IN</verAplic><chNFe>{chave}</chNFe>'
             f'<dhRecbto>{agora()}</dhRecbto><nProt>{n}</nProt><digVal>{digest}</digVal><cStat>100</cStat><xMotivo>Autorizado o uso da NF-e</xMotivo></infProt></protNFe>')
-    notas[chave] = {'cStat': 100, 'prot': prot, 'xml': xml, 'eventos': []}
+    notas[chave] = {'cStat': 100, 'prot': prot, 'eventos': []}
     return prot
 
 
@@ -42,10 +46,10 @@ def enviNFe(d, texto):
     nfes = d.findall('{%s}NFe' % NS)
     if any(n.find('{http://www.w3.org/2000/09/xmldsig#}Signature') is None for n in nfes):
         return ret('retEnviNFe', d, 225, 'Rejeição: Falha no Schema XML do lote de NFe (NF-e sem assinatura)')
-    prots = ''.join(autoriza(n, x, d.get('versao')) for n, x in zip(nfes, re.findall(r'<NFe\b.*?</NFe>', texto, re.S)))
+    prots = ''.join(autoriza(n, d.get('versao')) for n in nfes)
     if v(d, 'indSinc') == '1':
         return ret('retEnviNFe', d, 104, 'Lote processado', f'<dhRecbto>{agora()}</dhRecbto>{prots}')
-    nRec = '%015d' % next(numeros)
+    nRec = numero()
     recibos[nRec] = prots
     return ret('retEnviNFe', d, 103, 'Lote recebido com sucesso', f'<dhRecbto>{agora()}</dhRecbto><infRec><nRec>{nRec}</nRec><tMed>1</tMed></infRec>')
 
@@ -63,6 +67,36 @@ def consSitNFe(d, texto):
         return ret('retConsSitNFe', d, 217, 'Rejeição: NF-e não consta na base de dados da SEFAZ')
     motivo = 'Autorizado o uso da NF-e' if nota['cStat'] == 100 else 'Cancelamento de NF-e homologado'
     return ret('retConsSitNFe', d, nota['cStat'], motivo, f'<chNFe>{v(d, "chNFe")}</chNFe>' + nota['prot'] + ''.join(nota['eventos']))
+
+
+def cancNFe(d, texto):
+    chave = v(d, 'chNFe')
+    if notas.get(chave, {}).get('cStat') != 100:
+        return ret('retCancNFe', d, 217, 'Rejeição: NF-e não consta na base de dados da SEFAZ')
+    notas[chave]['cStat'] = 101
+    resposta = ret('retCancNFe', d, 101, 'Cancelamento de NF-e homologado', f'<chNFe>{chave}</chNFe><dhRecbto>{agora()}</dhRecbto><nProt>{numero()}</nProt>')
+    notas[chave]['eventos'].append(resposta)
+    return resposta
+
+
+def inutNFe(d, texto):
+    return ret('retInutNFe', d, 102, 'Inutilização de número homologado', f'<dhRecbto>{agora()}</dhRecbto><nProt>{numero()}</nProt>')
+
+
+def envEvento(d, texto):
+    rets = ''
+    for evento, xml in zip(d.findall('{%s}evento' % NS), re.findall(r'<evento\b.*?</evento>', texto, re.S)):
+        chave, tp, nota = v(evento, 'chNFe'), v(evento, 'tpEvento'), notas.get(v(evento, 'chNFe'))
+        cStat, motivo = (136, 'Evento registrado, mas não vinculado a NF-e') if tp == '110140' else \
+            (135, 'Evento registrado e vinculado a NF-e') if nota else (494, 'Rejeição: Chave de Acesso inexistente')
+        nProt = f'<dhRegEvento>{agora()}</dhRegEvento><nProt>{numero()}</nProt>' if cStat != 494 else ''
+        r = (f'<retEvento versao="1.00"><infEvento><tpAmb>{v(evento, "tpAmb")}</tpAmb><verAplic>STAND-IN</verAplic><cOrgao>{v(evento, "cOrgao")}</cOrgao>'
+             f'<cStat>{cStat}</cStat><xMotivo>{motivo}</xMotivo><chNFe>{chave}</chNFe><tpEvento>{tp}</tpEvento><nSeqEvento>{v(evento, "nSeqEvento")}</nSeqEvento>{nProt}</infEvento></retEvento>')
+        if cStat == 135:
+            nota['eventos'].append(f'<procEventoNFe versao="1.00">{xml}{r}</procEventoNFe>')
+            nota['cStat'] = 101 if tp == '110111' else nota['cStat']
+        rets += r
+    return ret('retEnvEvento', d, 128, 'Lote de Evento Processado', f'<idLote>{v(d, "idLote")}</idLote>{rets}')
 
 
 def consStatServ(d, texto):

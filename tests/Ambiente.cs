@@ -1,12 +1,11 @@
 using System.Diagnostics;
-using System.Threading;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
+using System.Threading;
 
-// O que os testes preparam: o certificado de teste na loja do usuário (Mono: certmgr) e uma NF-e mínima.
+// O que os testes preparam: o certificado de teste na loja do usuário (Mono: certmgr), os servidores e uma NF-e mínima.
 static class Ambiente
 {
     public static readonly string Certificado = "NFE UTIL TESTE:12345678000195";
@@ -14,21 +13,10 @@ static class Ambiente
     {
         var loja = new X509Store(StoreName.My, StoreLocation.CurrentUser);
         loja.Open(OpenFlags.ReadOnly);
-        if (loja.Certificates.Cast<X509Certificate2>().Any(c => c.Subject.Contains(Certificado))) return;
-        var pasta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "nfe_cert")).FullName;
-        foreach (var comando in new[] {
-            "openssl req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -days 3650 -subj \"/CN=" + Certificado + "\"",
-            "openssl pkcs12 -export -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -in c.pem -inkey k.pem -out c.pfx -passout pass:1234",
-            "openssl x509 -in c.pem -outform der -out c.cer", "certmgr -importKey -c -p 1234 My c.pfx", "certmgr -add -c My c.cer" })
-            Process.Start(new ProcessStartInfo("bash", "-c '" + comando + "'") { WorkingDirectory = pasta, UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
-    }
-    public static int Porta()
-    {
-        var escuta = new TcpListener(IPAddress.Loopback, 0);
-        escuta.Start();
-        var porta = ((IPEndPoint)escuta.LocalEndpoint).Port;
-        escuta.Stop();
-        return porta;
+        if (!loja.Certificates.Cast<X509Certificate2>().Any(c => c.Subject.Contains(Certificado)))
+            Process.Start(new ProcessStartInfo("bash", "-c 'cd $(mktemp -d) && openssl req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -days 3650 -subj \"/CN=" +
+                Certificado + "\" && openssl pkcs12 -export -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -in c.pem -inkey k.pem -out c.pfx -passout pass:1 && " +
+                "openssl x509 -in c.pem -outform der -out c.cer && certmgr -importKey -c -p 1 My c.pfx && certmgr -add -c My c.cer' >/dev/null") { UseShellExecute = false }).WaitForExit();
     }
     // inicia um servidor (python3 do Debian) e espera a porta abrir; quem chama o encerra com Kill
     public static Process Servidor(string argumentos, int porta)
@@ -39,7 +27,7 @@ static class Ambiente
             catch (SocketException) { Thread.Sleep(100); }
         return processo;
     }
-    // o stand-in da SEFAZ (stubs/sefaz.py) na porta do NFe_Util_2G.dll.config, um para todos os testes (o de uma execução anterior é encerrado)
+    // o stand-in da SEFAZ na porta do NFe_Util_2G.dll.config, um para todos os testes (o de uma execução anterior é encerrado)
     static Process sefaz;
     public static void Sefaz()
     {
@@ -47,14 +35,13 @@ static class Ambiente
             if (sefaz == null)
             {
                 var pasta = System.AppDomain.CurrentDomain.BaseDirectory;
-                while (!File.Exists(Path.Combine(pasta, "stubs/sefaz.py"))) pasta = Path.GetDirectoryName(pasta.TrimEnd('/'));
+                while (!File.Exists(pasta + "/stubs/sefaz.py")) pasta = Path.GetDirectoryName(pasta.TrimEnd('/'));
                 Process.Start("pkill", "-f stubs/sefaz.py").WaitForExit();
-                sefaz = Servidor(Path.Combine(pasta, "stubs/sefaz.py") + " 8765", 8765);
+                sefaz = Servidor(pasta + "/stubs/sefaz.py 8765", 8765);
             }
     }
     public static string NovaChave() => new NFe_Util_2G.Util().CriaChaveNFe2G("35", "15", "01", "12345678000195", "55", "1", "1", "1", "", out _, out _, out _, out var chave) == 0 ? chave : "";
     public static string NFe(string chave, string vNF) => "<NFe xmlns=\"http://www.portalfiscal.inf.br/nfe\"><infNFe versao=\"3.10\" Id=\"NFe" + chave + "\"><ide><cUF>35</cUF>" +
-        "<tpAmb>2</tpAmb><dhEmi>2015-01-02T10:00:00-02:00</dhEmi><verProc>1</verProc></ide><emit><CNPJ>12345678000195</CNPJ><xNome>EMITENTE</xNome><IE>1</IE></emit>" +
-        "<dest><CPF>123</CPF><UF>SP</UF></dest><det nItem=\"1\"><prod><xProd>ITEM</xProd></prod></det><total><ICMSTot><vICMS>1.00</vICMS><vST>0.00</vST><vNF>" + vNF +
-        "</vNF></ICMSTot></total><transp><modFrete>9</modFrete></transp></infNFe></NFe>";
+        "<tpAmb>2</tpAmb><dhEmi>2015-01-02T10:00:00-02:00</dhEmi><verProc>1</verProc></ide><emit><CNPJ>12345678000195</CNPJ><IE>1</IE></emit><dest><CPF>123</CPF>" +
+        "<UF>SP</UF></dest><det nItem=\"1\"><prod/></det><total><ICMSTot><vICMS>1.00</vICMS><vST>0.00</vST><vNF>" + vNF + "</vNF></ICMSTot></total><transp/></infNFe></NFe>";
 }
