@@ -9,10 +9,13 @@ namespace NFe_Util_2G
     public partial class Util
     {
         public int EnvEmail(string emailRemetente, string nomeRemetente, string emailDestinatario, string emailBcc, string assunto, string mensagem, string arquivos,
-            string smtpCliente, string smtpPorta, string smtpSSL, string smtpUsuario, string smtpSenha, string HTML, string confirmacao, out string msgResultado) => EnvEmail2(emailRemetente, nomeRemetente, emailDestinatario, emailBcc, assunto, mensagem,
-            arquivos, smtpCliente, smtpPorta, smtpSSL, smtpUsuario, smtpSenha, HTML, confirmacao, out msgResultado, "100000");
-        public int ftpUpload(string servidorFTP, string nomeArquivoRemoto, string nomeArquivoLocal, string usuario, string senha, out string msgResultado) => Ftp(true, servidorFTP, nomeArquivoRemoto, nomeArquivoLocal, usuario, senha, out msgResultado);
-        public int ftpDownload(string servidorFTP, string nomeArquivoRemoto, string nomeArquivoLocal, string usuario, string senha, out string msgResultado) => Ftp(false, servidorFTP, nomeArquivoRemoto, nomeArquivoLocal, usuario, senha, out msgResultado);
+            string smtpCliente, string smtpPorta, string smtpSSL, string smtpUsuario, string smtpSenha, string HTML, string confirmacao, out string msgResultado) =>
+            EnvEmail2(emailRemetente, nomeRemetente, emailDestinatario, emailBcc, assunto, mensagem, arquivos, smtpCliente, smtpPorta, smtpSSL, smtpUsuario, smtpSenha,
+                HTML, confirmacao, out msgResultado, "100000");
+        public int ftpUpload(string servidorFTP, string nomeArquivoRemoto, string nomeArquivoLocal, string usuario, string senha, out string msgResultado) =>
+            Ftp(true, servidorFTP, nomeArquivoRemoto, nomeArquivoLocal, usuario, senha, out msgResultado);
+        public int ftpDownload(string servidorFTP, string nomeArquivoRemoto, string nomeArquivoLocal, string usuario, string senha, out string msgResultado) =>
+            Ftp(false, servidorFTP, nomeArquivoRemoto, nomeArquivoLocal, usuario, senha, out msgResultado);
         // envio ou download pelo FtpWebRequest do WebClient
         int Ftp(bool envio, string servidorFTP, string nomeArquivoRemoto, string nomeArquivoLocal, string usuario, string senha, out string msgResultado)
         {

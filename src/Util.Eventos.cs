@@ -49,7 +49,8 @@ namespace NFe_Util_2G
                 out msgDados, out msgRetWS, out cStat, out msgResultado, out nroProtocolo, out dhProtocolo);
         public string InutilizaNroNF2G_xBase(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out string msgRetWS, out int cStat,
             out string msgResultado, string cUF, string ano, string CNPJ, string modelo, string serie, string nroNFeInicial, string nroNFeFinal, string justificativa,
-            out string nProtocoloInut, out string dProtocoloInut, string proxy, string licenca) => InutilizaNroNF2G(siglaWS, tipoAmbiente, nomeCertificado, versao, out msgDados, out msgRetWS, out cStat, out msgResultado, cUF, ano, CNPJ,
+            out string nProtocoloInut, out string dProtocoloInut, string proxy, string licenca) =>
+            InutilizaNroNF2G(siglaWS, tipoAmbiente, nomeCertificado, versao, out msgDados, out msgRetWS, out cStat, out msgResultado, cUF, ano, CNPJ,
                 modelo, serie, nroNFeInicial, nroNFeFinal, justificativa, out nProtocoloInut, out dProtocoloInut, proxy, "", "", licenca);
         public string CancelaNFEvento(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out string msgRetWS, out int cStat,
             out string msgResultado, string chaveNFe, string nProtocolo, string justificativa, string dhEvento, out string nProtocoloCanc, out string dProtocoloCanc, string proxy,
@@ -80,12 +81,14 @@ namespace NFe_Util_2G
         }
         public string EnviaPedProrrog(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out string msgRetWS, out int cStat,
             out string msgResultado, string chaveNFe, string nProt, string itensPedido, string tpEvento, int textoAcentuado, int nroSeq, string dataEvento, out string nroProtocolo,
-            out string dhProtocolo, string proxy, string usuario, string senha, string licenca) => Evento(siglaWS, tipoAmbiente, null, chaveNFe, tpEvento, nroSeq, dataEvento, Campos("nProt", nProt) + itensPedido, nomeCertificado,
+            out string dhProtocolo, string proxy, string usuario, string senha, string licenca) =>
+            Evento(siglaWS, tipoAmbiente, null, chaveNFe, tpEvento, nroSeq, dataEvento, Campos("nProt", nProt) + itensPedido, nomeCertificado,
                 proxy, usuario, senha, out msgDados, out msgRetWS, out cStat, out msgResultado, out nroProtocolo, out dhProtocolo);
         public string itemPedido(string numItem, string qtdeItem) => "<itemPedido numItem=\"" + numItem + "\">" + Campos("qtdeItem", qtdeItem) + "</itemPedido>";
         public string EnviaCancPedProrrog(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out string msgRetWS, out int cStat,
             out string msgResultado, string chaveNFe, string tpEvento, string idPedidoCancelado, string nProt, int textoAcentuado, int nroSeq, string dataEvento,
-            out string nroProtocolo, out string dhProtocolo, string proxy, string usuario, string senha, string licenca) => Evento(siglaWS, tipoAmbiente, null, chaveNFe, tpEvento, nroSeq, dataEvento, Campos("idPedidoCancelado", idPedidoCancelado, "nProt", nProt),
+            out string nroProtocolo, out string dhProtocolo, string proxy, string usuario, string senha, string licenca) =>
+            Evento(siglaWS, tipoAmbiente, null, chaveNFe, tpEvento, nroSeq, dataEvento, Campos("idPedidoCancelado", idPedidoCancelado, "nProt", nProt),
                 nomeCertificado, proxy, usuario, senha, out msgDados, out msgRetWS, out cStat, out msgResultado, out nroProtocolo, out dhProtocolo);
         static readonly string[] DescEventos = { "110110Carta de Correcao", "110111Cancelamento", "110140EPEC", "111500Pedido de Prorrogacao", "111501Pedido de Prorrogacao",
             "111502Cancelamento de Pedido de Prorrogacao", "111503Cancelamento de Pedido de Prorrogacao", "210200Confirmacao da Operacao", "210210Ciencia da Operacao",

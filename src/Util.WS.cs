@@ -19,7 +19,8 @@ namespace NFe_Util_2G
             return Envia(siglaWS, tipoAmbiente, "NfeStatusServico2", versao, msgDados, nomeCertificado, proxy, usuario, senha, out _, out msgRetWS, out msgResultado);
         }
         public int EnviaLote2G(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, ref string msgDados, out string msgRetWS, out string msgResultado,
-            out string nRec, out string dhRecbto, out string tMed, string proxy, string usuario, string senha, string licenca) => EnviaLote("NfeRecepcao2", siglaWS, tipoAmbiente, nomeCertificado, versao, msgDados, false, out msgRetWS, out msgResultado, out nRec,
+            out string nRec, out string dhRecbto, out string tMed, string proxy, string usuario, string senha, string licenca) =>
+            EnviaLote("NfeRecepcao2", siglaWS, tipoAmbiente, nomeCertificado, versao, msgDados, false, out msgRetWS, out msgResultado, out nRec,
                 out dhRecbto, out tMed, proxy, usuario, senha);
         int EnviaLote(string servico, string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, string msgDados, bool zip, out string msgRetWS,
             out string msgResultado, out string nRec, out string dhRecbto, out string tMed, string proxy, string usuario, string senha)
@@ -74,7 +75,8 @@ namespace NFe_Util_2G
         // o nfeProc da NF-e quando a resposta traz o seu protNFe com número de protocolo; cStat passa a ser o do protNFe
         string ProcNFe(string NFeAssinada, string msgRetWS, ref int cStat, ref string msgResultado, out string nroProtocolo, out string dhProtocolo)
         {
-            var prot = msgRetWS == "" ? null : XElement.Parse(msgRetWS).Descendants(NS + "protNFe").FirstOrDefault(p => V(p, "chNFe") == ChaveDe(NFeAssinada));
+            var chave = ChaveDe(NFeAssinada);
+            var prot = msgRetWS == "" ? null : XElement.Parse(msgRetWS).Descendants(NS + "protNFe").FirstOrDefault(p => V(p, "chNFe") == chave);
             nroProtocolo = V(prot, "nProt");
             dhProtocolo = V(prot, "dhRecbto");
             if (prot == null) return "";
@@ -104,7 +106,8 @@ namespace NFe_Util_2G
             return ProcNFe(NFAssinada, msgRetWS, ref cStat, ref msgResultado, out nroProtocolo, out dhProtocolo);
         }
         public int EnviaLoteV3(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, string msgDados, int GZip, out string msgRetWS, out string msgResultado,
-            out string nRec, out string dhRecbto, out string tMed, string proxy, string usuario, string senha, string licenca) => EnviaLote("NfeAutorizacao", siglaWS, tipoAmbiente, nomeCertificado, versao, msgDados, GZip == 1, out msgRetWS, out msgResultado,
+            out string nRec, out string dhRecbto, out string tMed, string proxy, string usuario, string senha, string licenca) =>
+            EnviaLote("NfeAutorizacao", siglaWS, tipoAmbiente, nomeCertificado, versao, msgDados, GZip == 1, out msgRetWS, out msgResultado,
                 out nRec, out dhRecbto, out tMed, proxy, usuario, senha);
         public string BuscaLoteV3(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out int cStat, out string msgResultado,
             string nroRecibo, out string cMsg, out string xMsg, string proxy, string usuario, string senha) =>

@@ -26,7 +26,7 @@ namespace NFe_Util_2G
             return Versao();
         }
         public string versaoLicenca(string CNPJ, string licenca) => Versao() + " - CNPJ: " + CNPJ + " - licença: " + licenca;
-            // caminho da DLL (não o da cópia de sombra), ao lado do qual fica a configuração
+        // caminho da DLL (não o da cópia de sombra), ao lado do qual fica a configuração
         static string Dll => new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath;
         // o que as áreas ainda não feitas lançam
         static NotImplementedException Falta => new NotImplementedException();
