@@ -3,7 +3,7 @@
 # Servidor HTTP em 127.0.0.1 (porta: 1º argumento, padrão 8765). Lê a mensagem de dados de cada pedido SOAP 1.2
 # (nfeDadosMsg, ou nfeDadosMsgZip em gzip+base64) e responde pelo seu elemento raiz, no mesmo envelope,
 # guardando em memória o que autorizou, cancelou e registrou, para que as consultas seguintes respondam a partir disso.
-import base64, gzip, itertools, re, sys
+import base64, gzip, itertools, re, sys, threading
 from datetime import datetime
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from xml.etree import ElementTree as ET
@@ -125,4 +125,6 @@ class Sefaz(BaseHTTPRequestHandler):
 
 
 if __name__ == '__main__':
-    ThreadingHTTPServer(('127.0.0.1', int(sys.argv[1]) if len(sys.argv) > 1 else 8765), Sefaz).serve_forever()
+    servidor = ThreadingHTTPServer(('127.0.0.1', int(sys.argv[1]) if len(sys.argv) > 1 else 8765), Sefaz)
+    threading.Thread(target=servidor.serve_forever, daemon=True).start()
+    sys.stdin.read()  # termina quando a sua entrada se fecha: ao fim de quem o iniciou

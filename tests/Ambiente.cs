@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
@@ -21,25 +20,14 @@ static class Ambiente
     // inicia um servidor (python3 do Debian) e espera a porta abrir; quem chama o encerra com Kill
     public static Process Servidor(string argumentos, int porta)
     {
-        var processo = Process.Start(new ProcessStartInfo("/usr/bin/python3", argumentos) { UseShellExecute = false });
+        var processo = Process.Start(new ProcessStartInfo("/usr/bin/python3", argumentos) { UseShellExecute = false, RedirectStandardInput = true });
         for (int i = 0; i < 100; i++)
             try { new TcpClient("127.0.0.1", porta).Close(); break; }
             catch (SocketException) { Thread.Sleep(100); }
         return processo;
     }
-    // o stand-in da SEFAZ na porta do NFe_Util_2G.dll.config, um para todos os testes (o de uma execução anterior é encerrado)
-    static Process sefaz;
-    public static void Sefaz()
-    {
-        lock (Certificado)
-            if (sefaz == null)
-            {
-                var pasta = System.AppDomain.CurrentDomain.BaseDirectory;
-                while (!File.Exists(pasta + "/stubs/sefaz.py")) pasta = Path.GetDirectoryName(pasta.TrimEnd('/'));
-                Process.Start("pkill", "-f stubs/sefaz.py").WaitForExit();
-                sefaz = Servidor(pasta + "/stubs/sefaz.py 8765", 8765);
-            }
-    }
+    // o stand-in da SEFAZ na porta do NFe_Util_2G.dll.config, iniciado com a classe, um para todos os testes; termina com esta execução, que lhe fecha a entrada
+    static readonly Process sefaz = Servidor(System.AppDomain.CurrentDomain.BaseDirectory + "/../../../../stubs/sefaz.py 8765", 8765);
     public static string NovaChave() => new NFe_Util_2G.Util().CriaChaveNFe2G("35", "15", "01", "12345678000195", "55", "1", "1", "1", "", out _, out _, out _, out var chave) == 0 ? chave : "";
     public static string NFe(string chave, string vNF) => "<NFe xmlns=\"http://www.portalfiscal.inf.br/nfe\"><infNFe versao=\"3.10\" Id=\"NFe" + chave + "\"><ide><cUF>35</cUF>" +
         "<tpAmb>2</tpAmb><dhEmi>2015-01-02T10:00:00-02:00</dhEmi><verProc>1</verProc></ide><emit><CNPJ>12345678000195</CNPJ><IE>1</IE></emit><dest><CPF>123</CPF>" +

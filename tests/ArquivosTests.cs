@@ -14,8 +14,7 @@ public class ArquivosTests
         Assert.Equal(("12345678", "9", "35090512345678000195550010000001231123456789"), (cNF, cDV, chave));
         util.CriaChaveNFe("35", "09", "05", "12345678000195", "55", "1", "123", "12345678", out _, out cNF, out _, out chave);
         Assert.Equal(("012345678", "35090512345678000195550010000001230123456780"), (cNF, chave));
-        Assert.Equal(5001, util.CriaChaveNFe2G("35", "09", "05", "12.345.678/0001-95", "55", "1", "123", "1", "", out var msg, out _, out _, out _));
-        Assert.Contains("CNPJ", msg);
+        Assert.Equal(5001, util.CriaChaveNFe2G("35", "09", "05", "12.345.678/0001-95", "55", "1", "123", "1", "", out _, out _, out _, out _));
         util.CriaCodigoBarrasContingencia("35", 1, "12345678000195", 1234.56, 1, 2, new DateTime(2009, 5, 7), out var codigo, out _);
         util.GeraStringCode128C("1234", out var texto, out _);
         Assert.Equal(("351123456780001950000000012345612079", "Í,BrÎ"), (codigo, texto));

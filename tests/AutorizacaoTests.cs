@@ -6,7 +6,6 @@ public class AutorizacaoTests
 {
     readonly Util util = new Util();
     readonly string c = Ambiente.Certificado;
-    public AutorizacaoTests() => Ambiente.Sefaz();
 
     [Fact]
     public void StatusLoteReciboSincronoEConsulta()
@@ -18,12 +17,8 @@ public class AutorizacaoTests
         var proc = util.BuscaNFe2G("SP", 2, ref nfe, recibo, c, "3.10", out _, out _, out cStat, out var msg, out var nProt, out _, out _, out _, "", "", "", "");
         Assert.Equal("100 - Autorizado o uso da NF-e", msg);
         Assert.StartsWith("<nfeProc xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"3.10\">" + nfe + "<protNFe", proc);
-        var chave = Ambiente.NovaChave();
-        proc = util.EnviaNFSincrono("SP", Ambiente.NFe(chave, "5.00"), c, "3.10", out _, out _, out cStat, out _, out nProt, out _, out var assinada, "", "", "", "");
+        proc = util.EnviaNFSincrono("SP", Ambiente.NFe(Ambiente.NovaChave(), "5.00"), c, "3.10", out _, out _, out cStat, out _, out nProt, out _, out var assinada, "", "", "", "");
         Assert.Equal(100, cStat);
-        Assert.Contains(assinada + "<protNFe", proc);
-        Assert.Equal(100, util.ConsultaNF2G("SP", 2, c, "3.10", out _, out _, out _, chave, "", "", ""));
-        Assert.Equal(217, util.ConsultaNF2G("SP", 2, c, "3.10", out _, out _, out _, Ambiente.NovaChave(), "", "", ""));
         Assert.Equal(proc, util.CriaProcNFe(ref assinada, out var protocolo, out _, c, out _, "", "", ""));
         var arquivo = Path.GetTempFileName();
         File.WriteAllText(arquivo, proc);

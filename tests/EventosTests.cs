@@ -5,11 +5,8 @@ public class EventosTests
 {
     readonly Util util = new Util();
     readonly string c = Ambiente.Certificado, dh = "2015-01-02T11:00:00-02:00", chave = Ambiente.NovaChave();
-    public EventosTests()
-    {
-        Ambiente.Sefaz();
+    public EventosTests() =>
         util.EnviaNFSincrono("SP", Ambiente.NFe(chave, "10.00"), c, "3.10", out _, out _, out _, out _, out _, out _, out _, "", "", "", "");
-    }
 
     [Fact]
     public void CartaDeCorrecaoConsultaCancelamentoEOutrosEventos()
