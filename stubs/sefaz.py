@@ -1,8 +1,6 @@
 #!/usr/bin/env python3
-# Stand-in dos web services da SEFAZ, para os testes e o exemplo (não é a SEFAZ: nenhuma regra fiscal).
-# Servidor HTTP em 127.0.0.1 (porta: 1º argumento, padrão 8765). Lê a mensagem de dados de cada pedido SOAP 1.2
-# (nfeDadosMsg, ou nfeDadosMsgZip em gzip+base64) e responde pelo seu elemento raiz, no mesmo envelope,
-# guardando em memória o que autorizou, cancelou e registrou, para que as consultas seguintes respondam a partir disso.
+# Stand-in dos web services da SEFAZ, para os testes e o exemplo (não é a SEFAZ): servidor HTTP em 127.0.0.1 (porta: 1º argumento)
+# que responde a cada pedido SOAP 1.2 pelo elemento raiz da mensagem, a partir dela e do que guardou em memória (ver o README).
 import base64, gzip, itertools, re, sys, threading
 from datetime import datetime
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
@@ -125,6 +123,6 @@ class Sefaz(BaseHTTPRequestHandler):
 
 
 if __name__ == '__main__':
-    servidor = ThreadingHTTPServer(('127.0.0.1', int(sys.argv[1]) if len(sys.argv) > 1 else 8765), Sefaz)
+    servidor = ThreadingHTTPServer(('127.0.0.1', int(sys.argv[1])), Sefaz)
     threading.Thread(target=servidor.serve_forever, daemon=True).start()
     sys.stdin.read()  # termina quando a sua entrada se fecha: ao fim de quem o iniciou

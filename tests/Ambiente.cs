@@ -4,18 +4,16 @@ using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 
-// O que os testes preparam: o certificado de teste na loja do usuário (Mono: certmgr), os servidores e uma NF-e mínima.
+// O que os testes preparam: o certificado de teste, os servidores e uma NF-e mínima.
 static class Ambiente
 {
-    public static readonly string Certificado = "NFE UTIL TESTE:12345678000195";
+    public static readonly string Certificado = "NFE UTIL TESTE:12345678000195", Pasta = System.AppDomain.CurrentDomain.BaseDirectory + "/../../..";
     static Ambiente()
     {
         var loja = new X509Store(StoreName.My, StoreLocation.CurrentUser);
         loja.Open(OpenFlags.ReadOnly);
         if (!loja.Certificates.Cast<X509Certificate2>().Any(c => c.Subject.Contains(Certificado)))
-            Process.Start(new ProcessStartInfo("bash", "-c 'cd $(mktemp -d) && openssl req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -days 3650 -subj \"/CN=" +
-                Certificado + "\" && openssl pkcs12 -export -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -in c.pem -inkey k.pem -out c.pfx -passout pass:1 && " +
-                "openssl x509 -in c.pem -outform der -out c.cer && certmgr -importKey -c -p 1 My c.pfx && certmgr -add -c My c.cer' >/dev/null") { UseShellExecute = false }).WaitForExit();
+            Process.Start("bash", Pasta + "/certificado.sh '" + Certificado + "'").WaitForExit();
     }
     // inicia um servidor (python3 do Debian) e espera a porta abrir; quem chama o encerra com Kill
     public static Process Servidor(string argumentos, int porta)
@@ -26,8 +24,8 @@ static class Ambiente
             catch (SocketException) { Thread.Sleep(100); }
         return processo;
     }
-    // o stand-in da SEFAZ na porta do NFe_Util_2G.dll.config, iniciado com a classe, um para todos os testes; termina com esta execução, que lhe fecha a entrada
-    static readonly Process sefaz = Servidor(System.AppDomain.CurrentDomain.BaseDirectory + "/../../../../stubs/sefaz.py 8765", 8765);
+    // o stand-in da SEFAZ do NFe_Util_2G.dll.config, um para todos os testes; termina com esta execução, que lhe fecha a entrada
+    static readonly Process sefaz = Servidor(Pasta + "/../stubs/sefaz.py 8765", 8765);
     public static string NovaChave() => new NFe_Util_2G.Util().CriaChaveNFe2G("35", "15", "01", "12345678000195", "55", "1", "1", "1", "", out _, out _, out _, out var chave) == 0 ? chave : "";
     public static string NFe(string chave, string vNF) => "<NFe xmlns=\"http://www.portalfiscal.inf.br/nfe\"><infNFe versao=\"3.10\" Id=\"NFe" + chave + "\"><ide><cUF>35</cUF>" +
         "<tpAmb>2</tpAmb><dhEmi>2015-01-02T10:00:00-02:00</dhEmi><verProc>1</verProc></ide><emit><CNPJ>12345678000195</CNPJ><IE>1</IE></emit><dest><CPF>123</CPF>" +

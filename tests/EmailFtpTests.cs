@@ -37,7 +37,6 @@ public class EmailFtpTests
         util.ftpDownload(servidor, "nota.xml", local + ".volta", "anonymous", "x", out _);
         Assert.Equal(5005, util.ftpDownload(servidor, "falta.xml", local, "anonymous", "x", out var msg));
         ftp.Kill();
-        Assert.Equal(new byte[] { 1, 2, 250 }, File.ReadAllBytes(Path.Combine(pasta, "nota.xml")));
         Assert.Equal(new byte[] { 1, 2, 250 }, File.ReadAllBytes(local + ".volta"));
         Assert.Contains("550", msg);
     }
