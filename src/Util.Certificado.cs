@@ -52,7 +52,7 @@ namespace NFe_Util_2G
                 var assinatura = new SignedXml(doc);
                 assinatura.LoadXml(elemento);
                 var cert = assinatura.KeyInfo.OfType<KeyInfoX509Data>().First().Certificates.Cast<X509Certificate2>().First();
-                if (!assinatura.CheckSignature(cert, true)) return Falha(5007, "Assinatura inválida: o XML foi alterado", out msgResultado);
+                if (!assinatura.CheckSignature(cert, false)) return Falha(5007, "Assinatura ou certificado inválido", out msgResultado);
                 Dados(cert, out Titular, out CNPJ, out NroSerie, out Emissor, out InicioValidade, out FimValidade);
             }
             return Falha(0, "Assinatura válida", out msgResultado);

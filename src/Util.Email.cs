@@ -35,15 +35,18 @@ namespace NFe_Util_2G
             var anexos = arquivos.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
             var falta = anexos.FirstOrDefault(a => !File.Exists(a));
             if (falta != null) return Falha(5003, "Anexo não encontrado: " + falta, out msgResultado);
-            var mail = new MailMessage { From = new MailAddress(eMailRemetente, nomeRemetente), Subject = assunto, Body = mensagem, IsBodyHtml = HTML == "S" };
-            mail.To.Add(eMailDestinatario.Replace(';', ','));
-            if (eMailBcc != "") mail.Bcc.Add(eMailBcc.Replace(';', ','));
-            anexos.ForEach(a => mail.Attachments.Add(new Attachment(a)));
-            if (confirmacao == "S") mail.Headers.Add("Disposition-Notification-To", eMailRemetente);
-            var smtp = new SmtpClient(smtpCliente, int.Parse(smtpPorta)) { EnableSsl = smtpSSL == "S", Timeout = int.Parse(timeout) };
-            if (smtpUsuario != "") smtp.Credentials = new NetworkCredential(smtpUsuario, smtpSenha);
-            try { using (mail) smtp.Send(mail); }
-            catch (Exception e) { return Falha(5005, "Servidor SMTP não respondeu: " + e.Message + " " + e.InnerException?.Message, out msgResultado); }
+            try
+            {
+                var mail = new MailMessage { From = new MailAddress(eMailRemetente, nomeRemetente), Subject = assunto, Body = mensagem, IsBodyHtml = HTML == "S" };
+                mail.To.Add(eMailDestinatario.Replace(';', ','));
+                if (eMailBcc != "") mail.Bcc.Add(eMailBcc.Replace(';', ','));
+                anexos.ForEach(a => mail.Attachments.Add(new Attachment(a)));
+                if (confirmacao == "S") mail.Headers.Add("Disposition-Notification-To", eMailRemetente);
+                var smtp = new SmtpClient(smtpCliente, int.Parse(smtpPorta)) { EnableSsl = smtpSSL == "S", Timeout = int.Parse(timeout) };
+                if (smtpUsuario != "") smtp.Credentials = new NetworkCredential(smtpUsuario, smtpSenha);
+                using (mail) smtp.Send(mail);
+            }
+            catch (Exception e) { return Falha(5005, "E-mail não enviado: " + e.Message + " " + e.InnerException?.Message, out msgResultado); }
             return Falha(0, "E-mail enviado", out msgResultado);
         }
     }

@@ -144,8 +144,8 @@ namespace NFe_Util_2G
             if (cert == null) return Falha(5004, "Certificado não encontrado: " + nomeCertificado, out msgResultado);
             var wsdl = "http://www.portalfiscal.inf.br/nfe/wsdl/" + servico;
             var envelope = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap12:Envelope xmlns:soap12=\"http://www.w3.org/2003/05/soap-envelope\"><soap12:Header><nfeCabecMsg xmlns=\"" +
-                wsdl + "\"><cUF>" + CodigoUF(sigla) + "</cUF><versaoDados>" + versao + "</versaoDados></nfeCabecMsg></soap12:Header><soap12:Body>" + (zip ?
-                "<nfeDadosMsgZip xmlns=\"" + wsdl + "\">" + Convert.ToBase64String(Zip(dados)) + "</nfeDadosMsgZip>" :
+                wsdl + "\"><cUF>" + Regex.Match(dados + CodigoUF(sigla), "(?<=<cUF>)..|..$").Value + "</cUF><versaoDados>" + versao + "</versaoDados></nfeCabecMsg></soap12:Header><soap12:Body>" +
+                (zip ? "<nfeDadosMsgZip xmlns=\"" + wsdl + "\">" + Convert.ToBase64String(Zip(dados)) + "</nfeDadosMsgZip>" :
                 "<nfeDadosMsg xmlns=\"" + wsdl + "\">" + SemDeclaracao(dados) + "</nfeDadosMsg>") + "</soap12:Body></soap12:Envelope>";
             try
             {

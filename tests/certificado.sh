@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Cria um certificado de teste com CN = $1 e o instala na loja pessoal do usuário (Mono: certmgr)
+# Cria um certificado de teste com CN = $1 e o instala na loja pessoal do usuário, como confiável (Mono: certmgr)
 set -e
 cd "$(mktemp -d)"
 openssl req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -days 3650 -subj "/CN=$1" 2>/dev/null
@@ -7,3 +7,4 @@ openssl pkcs12 -export -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1
 openssl x509 -in c.pem -outform der -out c.cer
 certmgr -importKey -c -p 1 My c.pfx >/dev/null
 certmgr -add -c My c.cer >/dev/null
+certmgr -add -c Trust c.cer >/dev/null
