@@ -14,6 +14,10 @@ static class Ambiente
         loja.Open(OpenFlags.ReadOnly);
         if (!loja.Certificates.Cast<X509Certificate2>().Any(c => c.Subject.Contains(Certificado)))
             Process.Start("bash", Pasta + "/certificado.sh '" + Certificado + "'").WaitForExit();
+        var config = System.Configuration.ConfigurationManager.OpenExeConfiguration(new System.Uri(typeof(NFe_Util_2G.Util).Assembly.CodeBase).LocalPath);
+        config.AppSettings.Settings.Remove("PARADO");
+        config.AppSettings.Settings.Add("PARADO", "http://127.0.0.1:9");
+        config.Save();
     }
     // inicia um servidor (python3 do Debian) e espera a porta abrir; quem chama o encerra com Kill
     public static Process Servidor(string argumentos, int porta)

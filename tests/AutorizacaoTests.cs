@@ -38,10 +38,6 @@ public class AutorizacaoTests
         var lote = util.MontaLoteNFe("2.00", "1", Ambiente.NFe(Ambiente.NovaChave(), "1.00"), out _, out _, out _);
         Assert.Equal(225, util.EnviaLote2G("SP", 2, c, "2.00", ref lote, out _, out _, out _, out _, out _, "", "", "", ""));
         Assert.Equal(5004, util.ConsultaStatus2G("SP", "SP", 2, "NINGUEM", "3.10", out _, out _, out _, "", "", ""));
-        var config = System.Configuration.ConfigurationManager.OpenExeConfiguration(new System.Uri(typeof(Util).Assembly.CodeBase).LocalPath);
-        config.AppSettings.Settings.Remove("PARADO");
-        config.AppSettings.Settings.Add("PARADO", "http://127.0.0.1:9");
-        config.Save();
         Assert.Equal(5005, util.ConsultaStatus2G("PARADO", "SP", 2, c, "3.10", out _, out _, out _, "", "", ""));
     }
 }

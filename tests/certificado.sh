@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Cria um certificado de teste com CN = $1 e o instala na loja pessoal do usuário, como confiável (Mono: certmgr)
+# Cria e instala um certificado de teste com CN = $1, pessoal e confiável (Mono: certmgr)
 set -e
 cd "$(mktemp -d)"
 openssl req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -days 3650 -subj "/CN=$1" 2>/dev/null
