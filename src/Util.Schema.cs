@@ -1,5 +1,3 @@
-using System;
-
 namespace NFe_Util_2G
 {
     public partial class Util

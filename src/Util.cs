@@ -28,7 +28,6 @@ namespace NFe_Util_2G
         public string versaoLicenca(string CNPJ, string licenca) => Versao() + " - CNPJ: " + CNPJ + " - licença: " + licenca;
         // caminho da DLL (não o da cópia de sombra), ao lado do qual fica a configuração
         static string Dll => new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath;
-        // o que as áreas ainda não feitas lançam
         static NotImplementedException Falta => new NotImplementedException();
         static readonly XNamespace NS = "http://www.portalfiscal.inf.br/nfe";
         static int Falha(int codigo, string msg, out string msgResultado)
