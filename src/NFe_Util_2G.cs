@@ -8,16 +8,16 @@ namespace NFe_Util_2G
     [Guid("99784343-9309-4f35-a1de-03c7da586d60")]
     public interface NFe_Util_2G_Interface
     {
-        /// <resumo>
+        /// <summary>
         /// Pega Versão da DLL. Pode ser usado para verificar se a DLL está registrada.
-        /// </resumo>
+        /// </summary>
         [DispId(1)]
         string Versao();
 
 
-        /// <resumo>
+        /// <summary>
         /// Pega Versão da DLL e se possível a versão mais nova na Web.
-        /// </resumo>
+        /// </summary>
         [DispId(2)]
         string Versao2G(out string DLL_nome, out string DLL_versao, out string DLL_data, out string DLL_dataValidade, out string URL_versao, out string URL_data);
         //
@@ -26,58 +26,58 @@ namespace NFe_Util_2G
         //  Conexão com Web Services da SEFAZ
         // ************************************************************
         //
-        /// <resumo>
+        /// <summary>
         /// Faz consulta status servidor de NFe 
-        /// </resumo>
+        /// </summary>
         [DispId(10)]
         int ConsultaStatus2G(string siglaWS, string siglaUF, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out string msgRetWS, out string msgResultado,
                             string proxy, string usuario, string senha);
 
-        /// <resumo>
+        /// <summary>
         /// Envia lote de Nfe para a SEFAZ
-        /// </resumo>
+        /// </summary>
         /// <returns>cStat</returns>
         [DispId(11)]
         int EnviaLote2G(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, ref string msgDados, out string msgRetWS, out string msgResultado,
             out string nRec, out string dhRecbto, out string tMed,
             string proxy, string usuario, string senha, string licenca);
 
-        /// <resumo>
+        /// <summary>
         /// Consulta lote de Nfe para a SEFAZ
-        /// </resumo>
+        /// </summary>
         [DispId(12)]
         string BuscaLote2G(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out int cStat, out string msgResultado,
             string nroRecibo, out string cMsg, out string xMsg, string proxy, string usuario, string senha);
 
 
-        /// <resumo>
+        /// <summary>
         /// Consulta NF Nfe para a SEFAZ
-        /// </resumo>
+        /// </summary>
         /// <returns>cStat</returns>
         [DispId(13)]
         int ConsultaNF2G(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out string msgRetWS, out string msgResultado,
                         string chaveNFe, string proxy, string usuario, string senha);
 
-        /// <resumo>
+        /// <summary>
         /// Cancela NF
-        /// </resumo>
+        /// </summary>
         [DispId(14)]
         string CancelaNF2G(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out string msgRetWS, out int cStat, out string msgResultado,
                           string chaveNFe, string nProtocolo, string justificativa, out string nProtocoloCanc, out string dProtocoloCanc,
                           string proxy, string usuario, string senha, string licenca);
 
 
-        /// <resumo>
+        /// <summary>
         /// Inutiliza Nº NF
-        /// </resumo>
+        /// </summary>
         [DispId(15)]
         string InutilizaNroNF2G(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out string msgRetWS, out int cStat, out string msgResultado, string cUF, string ano, string CNPJ,
                                string modelo, string serie, string nroNFeInicial, string nroNFeFinal, string justificativa, out string nProtocoloInut, out string dProtocoloInut,
                                string proxy, string usuario, string senha, string licenca);
 
-        /// <resumo>
+        /// <summary>
         /// Envia nota fiscal única
-        /// </resumo>
+        /// </summary>
         [DispId(16)]
         string EnviaNFe2G(string siglaWS, ref string NFe, string nomeCertificado, string versao, out string msgDados, out string msgRetWS, out int cStat, out string msgResultado,
             out string nroRecibo, out string dhRecbto, out string tMed,
@@ -90,36 +90,36 @@ namespace NFe_Util_2G
                             string proxy, string usuario, string senha, string licenca);
 
 
-        /// <resumo>
+        /// <summary>
         /// Consulta Cadastro do Contribuinte
-        /// </resumo>
+        /// </summary>
         /// <returns>cStat</returns>
         [DispId(18)]
         int ConsultaCad2G(string siglaUF, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out string msgRetWS, out string msgResultado,
                          string tpArgumento, string argumento, string proxy, string usuario, string senha);
 
 
-        /// <resumo>
+        /// <summary>
         /// Envia DPEC
-        /// </resumo>
+        /// </summary>
         /// <returns>resultado</returns>
         [DispId(19)]
         int EnviaDPEC(ref string DPEC, string nomeCertificado, out string DPECAssinado, out string msgRetWS, out string msgResultado, out string dhRegDPEC, out string nRegDPEC,
             string proxy, string usuario, string senha, string licenca);
 
 
-        /// <resumo>
+        /// <summary>
         /// Consulta DPEC
-        /// </resumo>
+        /// </summary>
         /// <returns>cStat</returns>
         [DispId(20)]
         int ConsultaDPEC(int tipoAmbiente, string nomeCertificado, out string msgDados, out string msgRetWS, out string msgResultado,
            string tpArgumento, string argumento, out string DPEC, string proxy, string usuario, string senha, string licenca);
 
 
-        /// <resumo>
+        /// <summary>
         /// Envia Carta de Correção
-        /// </resumo>
+        /// </summary>
         [DispId(21)]
         string EnviaCCe2G(string siglaWS, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out string msgRetWS, out int cStat, out string msgResultado,
                         string chaveNFe, string textoCorrecao, int textoAcentuado, int nroCCe, string dataCorrecao, out string nroProtocolo, out string dhProtocolo,
@@ -127,9 +127,9 @@ namespace NFe_Util_2G
 
 
 
-        /// <resumo>
+        /// <summary>
         /// Upload Nota Fiscal Eletrônica via webservice SEFAZ
-        /// </resumo>
+        /// </summary>
         [DispId(50)]
         int UpLoadNFe(string padrao, string login,
             string NFe, out string msgDados, out string msgRetWS, out string msgResultado, out string listaMsg,
@@ -148,16 +148,16 @@ namespace NFe_Util_2G
         //
         //
 
-        /// <resumo>
+        /// <summary>
         /// Assina nota fiscal e retorna com a NF assinada
-        /// </resumo>
+        /// </summary>
         [DispId(100)]
         string Assinar(string XMLString, string RefUri, string NomeTitular, out int resultado, out string msgResultado);
 
 
-        /// <resumo>
+        /// <summary>
         /// Valida Assinatura de NF
-        /// </resumo>
+        /// </summary>
         /// <param name="msgResultado">Mensagem do resultado</param>
         /// <param name="XML">XML que contém a NF</param>
         [DispId(101)]
@@ -165,24 +165,24 @@ namespace NFe_Util_2G
                             out string Emissor, out string InicioValidade, out string FimValidade);
 
 
-        /// <resumo>
+        /// <summary>
         /// Pega Nome do Certificado
-        /// </resumo>
+        /// </summary>
         [DispId(102)]
         int PegaNomeCertificado(ref string NomeCertificado, out string MsgResultado);
 
 
-        /// <resumo>
+        /// <summary>
         /// Pega os dados do Certificado
-        /// </resumo>
+        /// </summary>
         [DispId(103)]
         int PegaDadosCertificado(ref string Nome, out string MsgResultado, out string Titular, out string CNPJ,
                                 out string NroSerie, out string Emissor, out string InicioValidade, out string FimValidade);
 
 
-        /// <resumo>
+        /// <summary>
         /// Valida um arquivo XML
-        /// </resumo>
+        /// </summary>
         /// <param name="XML">XML que contém a NF</param>
         [DispId(104)]
         int ValidaXML(string XML, int tipoXML, out string msgResultado, out int qtdeErros, out string erroXML);
@@ -194,17 +194,17 @@ namespace NFe_Util_2G
         //
         //
 
-        /// <resumo>
+        /// <summary>
         /// Cria chave de acesso p/ NFe - sem parâmetro tpEmis
-        /// </resumo>
+        /// </summary>
         [DispId(200)]
         int CriaChaveNFe(string cUF, string Ano, string Mes, string CNPJ,
             string modelo, string serie, string numero, string codigoSeguranca,
             out string msgResultado, out string cNF, out string cDV, out string chaveNFe);
 
-        /// <resumo>
+        /// <summary>
         /// Cria chave de acesso p/ NFe
-        /// </resumo>
+        /// </summary>
         [DispId(201)]
         int CriaChaveNFe2G(string cUF, string Ano, string Mes, string CNPJ,
             string modelo, string serie, string numero, string tpEmis, string codigoSeguranca,
@@ -227,32 +227,32 @@ namespace NFe_Util_2G
 
 
 
-        /// <resumo>
+        /// <summary>
         /// Cria estrutura XML do DPEC.
-        /// </resumo>
+        /// </summary>
         [DispId(205)]
         string criaDPEC(string _NFeLote, out int _resultado, out string _msgResultado, out string _erroXML);
 
 
-        /// <resumo>
+        /// <summary>
         /// Cria código de barras de contingência
-        /// </resumo>
+        /// </summary>
         [DispId(206)]
         int CriaCodigoBarrasContingencia(string cUF, int tipoEmissao, string CNPJ,
             double valorTotalNFe, int destaqueICMSproprio, int destaqueICMSST, DateTime dataEmissaoNFe,
             out string codigoBarras, out string msgResultado);
 
 
-        /// <resumo>
+        /// <summary>
         /// Gera String code128C a partir do código
-        /// </resumo>
+        /// </summary>
         [DispId(207)]
         int GeraStringCode128C(String codigo, out String code128c, out String msgErro);
 
 
-        /// <resumo>
+        /// <summary>
         /// Envia email
-        /// </resumo>
+        /// </summary>
         [DispId(208)]
         int EnvEmail(string emailRemetente, string nomeRemetente, string emailDestinatario, string emailBcc,
             string assunto, string mensagem, string arquivos, string smtpCliente, string smtpPorta, string smtpSSL,
@@ -265,73 +265,73 @@ namespace NFe_Util_2G
         //
         //
 
-        /// <resumo>
+        /// <summary>
         /// Identa XML
-        /// </resumo>
+        /// </summary>
         [DispId(209)]
         string IdentaXML(string txtXML, out int cResultado, out string msgResultado);
 
         
-        /// <resumo>
+        /// <summary>
         /// Elimina identação do XML
-        /// </resumo>
+        /// </summary>
         [DispId(210)]
         string EliminaIdentacaoXML(string txtXML, out int cResultado, out string msgResultado);
 
         
-        /// <resumo>
+        /// <summary>
         /// Texto de arquivo ANSI
-        /// </resumo>
+        /// </summary>
         [DispId(211)]
         string LeArquivoANSI(string nomeArquivo, out int cResultado, out string msgResultado);
 
         
-        /// <resumo>
+        /// <summary>
         /// Encode Base 64 data
-        /// </resumo>
+        /// </summary>
         [DispId(212)]
         string encodeBase64(string nomeArquivo, out int cResultado, out string msgResultado);
 
         
-        /// <resumo>
+        /// <summary>
         /// Decode Base 64 data
-        /// </resumo>
+        /// </summary>
         [DispId(213)]
         string decodeBase64(string txtBase64, out int cResultado, out string msgResultado);
         
-        /// <resumo>
+        /// <summary>
         /// Converte arquivo em formato base64Binary
-        /// </resumo>
+        /// </summary>
         [DispId(214)]
         string ConverteArquivoBase64(string nomeArquivo, out int cResultado, out string msgResultado);
 
 
-        /// <resumo>
+        /// <summary>
         /// Monta XML do Lote de NFes
-        /// </resumo>
+        /// </summary>
         [DispId(215)]
         string MontaLoteNFe(string versao, string idLote, string NFe,
             out int quantidadeNFe, out int cResultado, out string msgResultado);
 
 
-        /// <resumo>
+        /// <summary>
         /// Pega protocolos da NFe na retConsReciNFe
-        /// </resumo>
+        /// </summary>
         [DispId(216)]
         string PegaProtNFe(string retConsReciNFe, out string versao, out int tpAmb, out string verAplic, out string nRec, out int cStat,
             out string xMotivo, out int cUF, out int cMsg, out string xMsg, out int qtdeProtNFe, out int cResultado, out string msgResultado);
 
         
-        /// <resumo>
+        /// <summary>
         /// Monta procNFe
-        /// </resumo>
+        /// </summary>
         [DispId(217)]
         string MontaProcNFe(string versao, string enviNFe, string retConsReciNFe, out int qtdeNFe, out int qtdeProcNFe, out int cResultado, out string msgResultado);
 
 
-        /// <resumo>
+        /// <summary>
         /// Função que gera PDF a partir de parâmetros
-        /// </resumo>
+        /// </summary>
         [DispId(218)]
         int geraPdfDANFE(string _NFe,
             string _origemDadosEmissor,
@@ -1122,9 +1122,9 @@ namespace NFe_Util_2G
             string senha,
             out string msgResultado);
 
-        /// <resumo>
+        /// <summary>
         /// Download via FTP
-        /// </resumo>
+        /// </summary>
         [DispId(502)]
         int ftpDownload(string servidorFTP,
             string nomeArquivoRemoto,
@@ -1147,17 +1147,17 @@ namespace NFe_Util_2G
                                 string CNPJ, int indNFe, int indEmi, string ultNSU, out string dhResp, out int indCont, out string ultNSUConsultado,
                                 string proxy, string usuario, string senha, string licenca);
 
-        /// <resumo>
+        /// <summary>
         /// Download de NFe(s) pelo webservice
-        /// </resumo>
+        /// </summary>
         [DispId(505)]
         string DownloadNFWS(string siglaWS, string siglaUF, int tipoAmbiente, string nomeCertificado, string versao, out string msgDados, out string msgRetWS, out int cStat, out string msgResultado,
                             string CNPJDest, string chaveNFe,
                             string proxy, string usuario, string senha, string licenca);
 
-        /// <resumo>
+        /// <summary>
         /// Download de arquivo XML de 1 NFe
-        /// </resumo>
+        /// </summary>
         [DispId(506)]
         string DownloadNFWeb(string nomeCertificado, string chaveNFe,
                              string CNPJ, out int resultado, out string msgResultado, string licenca);
@@ -1284,9 +1284,9 @@ namespace NFe_Util_2G
         int EnvEmail2(string eMailRemetente, string nomeRemetente, string eMailDestinatario, string eMailBcc, string assunto, string mensagem, string arquivos, string smtpCliente, string smtpPorta, string smtpSSL,
                     string smtpUsuario, string smtpSenha, string HTML, string confirmacao, out string msgResultado, string timeout);
 
-        /// <resumo>
+        /// <summary>
         /// Envia NF síncrono
-        /// </resumo>
+        /// </summary>
         [DispId(524)]
         string EnviaNFSincrono(
             string siglaWS,
