@@ -31,7 +31,7 @@ public class CertificadoTests
             relogio.Stop();
             var lista = Application.OpenForms[0].Controls.OfType<ListBox>().First();
             lista.SelectedItem = lista.Items.Cast<string>().First(x => x.Contains(Ambiente.Certificado));
-            ((Button)Application.OpenForms[0].AcceptButton).PerformClick();
+            Application.OpenForms[0].AcceptButton.PerformClick();
         };
         nome = "";
         Assert.Equal(0, util.PegaNomeCertificado(ref nome, out _));
