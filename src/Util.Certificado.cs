@@ -104,7 +104,7 @@ namespace NFe_Util_2G
             try { nfe = XElement.Parse(NFCe); }
             catch (Exception e) { return Falha(5002, "XML ilegível: " + e.Message, out msgResultado); }
             var dest = nfe.Descendants(NS + "dest").FirstOrDefault();
-            var parametros = "chNFe=" + ((string)nfe.Descendants(NS + "infNFe").First().Attribute("Id")).Substring(3) + "&nVersao=" + versaoQRCode + "&tpAmb=" + V(nfe, "tpAmb") +
+            var parametros = "chNFe=" + ChaveDe(NFCe) + "&nVersao=" + versaoQRCode + "&tpAmb=" + V(nfe, "tpAmb") +
                 (V(dest, "CNPJ") + V(dest, "CPF") + V(dest, "idEstrangeiro") == "" ? "" : "&cDest=" + V(dest, "CNPJ") + V(dest, "CPF") + V(dest, "idEstrangeiro")) +
                 "&dhEmi=" + Hex(Encoding.UTF8.GetBytes(V(nfe, "dhEmi"))) + "&vNF=" + V(nfe, "vNF") + "&vICMS=" + V(nfe.Descendants(NS + "ICMSTot").FirstOrDefault(), "vICMS") +
                 "&digVal=" + Hex(Encoding.UTF8.GetBytes(V(nfe, "DigestValue"))) + "&cIdToken=" + idToken;
