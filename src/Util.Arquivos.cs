@@ -23,13 +23,13 @@ namespace NFe_Util_2G
             var chave = "";
             foreach (var c in campos)
             {
-                if (!Numerico(c.valor, c.tamanho)) return Falha(5001, "Campo " + c.nome + " não numérico ou longo demais: " + c.valor, out msgResultado);
+                if (!Numerico(c.valor, c.tamanho)) return Retorno(5001, "Campo " + c.nome + " não numérico ou longo demais: " + c.valor, out msgResultado);
                 chave += c.valor.PadLeft(c.tamanho, '0');
             }
             cNF = chave.Substring(chave.Length - campos.Last().tamanho);
             cDV = Modulo11(chave);
             chaveNFe = chave + cDV;
-            return Falha(0, "Chave criada", out msgResultado);
+            return Retorno(0, "Chave criada", out msgResultado);
         }
         static bool Numerico(string valor, int tamanho) => valor != "" && valor.Length <= tamanho && valor.All(char.IsDigit);
         static string Modulo11(string numero)
@@ -53,13 +53,13 @@ namespace NFe_Util_2G
                     dpec += Grupo("resNFe", "chNFe", n.Attribute("Id").Value.Substring(3), "CNPJ", V(dest, "CNPJ"), "CPF", V(dest, "CPF"), "UF", V(dest, "UF"),
                         "vNF", V(n, "vNF"), "vICMS", V(n, "vICMS"), "vST", V(n, "vST"));
                 }
-                _resultado = Falha(0, "DPEC criada com " + nfes.Count + " NF-e", out _msgResultado);
+                _resultado = Retorno(0, "DPEC criada com " + nfes.Count + " NF-e", out _msgResultado);
                 return Msg("envDPEC", "1.01", "<infDPEC Id=\"DPEC" + V(emit, "CNPJ") + "\">" + dpec + "</infDPEC>");
             }
             catch (Exception e)
             {
                 _erroXML = e.Message;
-                _resultado = Falha(5002, "XML do lote ilegível: " + e.Message, out _msgResultado);
+                _resultado = Retorno(5002, "XML do lote ilegível: " + e.Message, out _msgResultado);
                 return "";
             }
         }
@@ -67,16 +67,16 @@ namespace NFe_Util_2G
             out string codigoBarras, out string msgResultado)
         {
             codigoBarras = "";
-            if (!Numerico(cUF, 2) || !Numerico(CNPJ, 14)) return Falha(5001, "cUF ou CNPJ não numérico ou longo demais", out msgResultado);
+            if (!Numerico(cUF, 2) || !Numerico(CNPJ, 14)) return Retorno(5001, "cUF ou CNPJ não numérico ou longo demais", out msgResultado);
             var codigo = cUF.PadLeft(2, '0') + tipoEmissao + CNPJ.PadLeft(14, '0') + Math.Round(valorTotalNFe * 100).ToString("00000000000000") +
                 destaqueICMSproprio + destaqueICMSST + dataEmissaoNFe.ToString("dd");
             codigoBarras = codigo + Modulo11(codigo);
-            return Falha(0, "Código de barras criado", out msgResultado);
+            return Retorno(0, "Código de barras criado", out msgResultado);
         }
         public int GeraStringCode128C(String codigo, out String code128c, out String msgErro)
         {
             code128c = "";
-            if (codigo.Length % 2 == 1 || !Numerico(codigo, codigo.Length)) return Falha(5001, "Código vazio, ímpar ou não numérico: " + codigo, out msgErro);
+            if (codigo.Length % 2 == 1 || !Numerico(codigo, codigo.Length)) return Retorno(5001, "Código vazio, ímpar ou não numérico: " + codigo, out msgErro);
             int soma = 105;
             var texto = new StringBuilder(Simbolo128(105));
             for (int i = 0; i < codigo.Length; i += 2)
@@ -86,7 +86,7 @@ namespace NFe_Util_2G
                 texto.Append(Simbolo128(par));
             }
             code128c = texto.Append(Simbolo128(soma % 103)).Append(Simbolo128(106)).ToString();
-            return Falha(0, "", out msgErro);
+            return Retorno(0, "", out msgErro);
         }
         // caractere que a fonte Code 128 desenha para o valor (0-94: +32, 95-106: +100)
         static string Simbolo128(int valor) => ((char)(valor < 95 ? valor + 32 : valor + 100)).ToString();
@@ -118,13 +118,13 @@ namespace NFe_Util_2G
             tpAmb = cStat = cUF = cMsg = qtdeProtNFe = 0;
             XElement ret;
             try { ret = XElement.Parse(retConsReciNFe); }
-            catch (Exception e) { cResultado = Falha(5002, "retConsReciNFe ilegível: " + e.Message, out msgResultado); return ""; }
+            catch (Exception e) { cResultado = Retorno(5002, "retConsReciNFe ilegível: " + e.Message, out msgResultado); return ""; }
             versao = (string)ret.Attribute("versao") ?? "";
             verAplic = V(ret, "verAplic"); nRec = V(ret, "nRec"); xMotivo = V(ret, "xMotivo"); xMsg = V(ret, "xMsg");
             int.TryParse(V(ret, "tpAmb"), out tpAmb); int.TryParse(V(ret, "cStat"), out cStat); int.TryParse(V(ret, "cUF"), out cUF); int.TryParse(V(ret, "cMsg"), out cMsg);
             var prot = ret.Elements(NS + "protNFe").ToList();
             qtdeProtNFe = prot.Count;
-            cResultado = Falha(0, cStat + " - " + xMotivo, out msgResultado);
+            cResultado = Retorno(0, cStat + " - " + xMotivo, out msgResultado);
             return string.Concat(prot.Select(Texto));
         }
         public string MontaProcNFe(string versao, string enviNFe, string retConsReciNFe, out int qtdeNFe, out int qtdeProcNFe, out int cResultado, out string msgResultado)
@@ -138,10 +138,10 @@ namespace NFe_Util_2G
                     .Where(x => x.p != null).Select(x => Proc(versao, Texto(x.n), Texto(x.p))).ToList();
                 qtdeNFe = nfes.Count;
                 qtdeProcNFe = procs.Count;
-                cResultado = Falha(0, qtdeProcNFe + " de " + qtdeNFe + " NF-e com protocolo", out msgResultado);
+                cResultado = Retorno(0, qtdeProcNFe + " de " + qtdeNFe + " NF-e com protocolo", out msgResultado);
                 return string.Concat(procs);
             }
-            catch (Exception e) { cResultado = Falha(5002, "XML ilegível: " + e.Message, out msgResultado); return ""; }
+            catch (Exception e) { cResultado = Retorno(5002, "XML ilegível: " + e.Message, out msgResultado); return ""; }
         }
         string Proc(string versao, string NFe, string protNFe) => Msg("nfeProc", versao, SemDeclaracao(NFe) + protNFe);
     }

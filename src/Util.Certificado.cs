@@ -17,12 +17,12 @@ namespace NFe_Util_2G
         public string Assinar(string XMLString, string RefUri, string NomeTitular, out int resultado, out string msgResultado)
         {
             var cert = Certificado(NomeTitular);
-            if (cert == null) { resultado = Falha(5004, "Certificado não encontrado: " + NomeTitular, out msgResultado); return ""; }
+            if (cert == null) { resultado = Retorno(5004, "Certificado não encontrado: " + NomeTitular, out msgResultado); return ""; }
             var doc = new XmlDocument();
             try { doc.LoadXml(XMLString); }
-            catch (Exception e) { resultado = Falha(5002, "XML ilegível: " + e.Message, out msgResultado); return ""; }
+            catch (Exception e) { resultado = Retorno(5002, "XML ilegível: " + e.Message, out msgResultado); return ""; }
             var elementos = doc.GetElementsByTagName(RefUri).Cast<XmlElement>().ToList();
-            if (elementos.Count == 0) { resultado = Falha(5002, "Elemento " + RefUri + " não encontrado", out msgResultado); return ""; }
+            if (elementos.Count == 0) { resultado = Retorno(5002, "Elemento " + RefUri + " não encontrado", out msgResultado); return ""; }
             foreach (var elemento in elementos)
             {
                 var assinatura = new SignedXml(doc) { SigningKey = cert.PrivateKey, KeyInfo = new KeyInfo() };
@@ -35,7 +35,7 @@ namespace NFe_Util_2G
                 assinatura.ComputeSignature();
                 elemento.ParentNode.AppendChild(doc.ImportNode(assinatura.GetXml(), true));
             }
-            resultado = Falha(0, "XML assinado", out msgResultado);
+            resultado = Retorno(0, "XML assinado", out msgResultado);
             return doc.OuterXml;
         }
         public int ValidaAssinatura(string XML, out string msgResultado, out string Titular, out string CNPJ, out string NroSerie, out string Emissor, out string InicioValidade,
@@ -44,18 +44,18 @@ namespace NFe_Util_2G
             Titular = CNPJ = NroSerie = Emissor = InicioValidade = FimValidade = "";
             var doc = new XmlDocument();
             try { doc.LoadXml(XML); }
-            catch (Exception e) { return Falha(5002, "XML ilegível: " + e.Message, out msgResultado); }
+            catch (Exception e) { return Retorno(5002, "XML ilegível: " + e.Message, out msgResultado); }
             var assinaturas = doc.GetElementsByTagName("Signature", SignedXml.XmlDsigNamespaceUrl).Cast<XmlElement>().ToList();
-            if (assinaturas.Count == 0) return Falha(5007, "XML sem assinatura", out msgResultado);
+            if (assinaturas.Count == 0) return Retorno(5007, "XML sem assinatura", out msgResultado);
             foreach (var elemento in assinaturas)
             {
                 var assinatura = new SignedXml(doc);
                 assinatura.LoadXml(elemento);
                 var cert = assinatura.KeyInfo.OfType<KeyInfoX509Data>().First().Certificates.Cast<X509Certificate2>().First();
-                if (!assinatura.CheckSignature(cert, false)) return Falha(5007, "Assinatura ou certificado inválido", out msgResultado);
+                if (!assinatura.CheckSignature(cert, false)) return Retorno(5007, "Assinatura ou certificado inválido", out msgResultado);
                 Dados(cert, out Titular, out CNPJ, out NroSerie, out Emissor, out InicioValidade, out FimValidade);
             }
-            return Falha(0, "Assinatura válida", out msgResultado);
+            return Retorno(0, "Assinatura válida", out msgResultado);
         }
         public int PegaNomeCertificado(ref string NomeCertificado, out string MsgResultado)
         {
@@ -65,20 +65,20 @@ namespace NFe_Util_2G
             using (var janela = new Form { Text = "Selecione o certificado", AcceptButton = ok, Width = 600 })
             {
                 janela.Controls.AddRange(new Control[] { lista, ok });
-                if (janela.ShowDialog() != DialogResult.OK || lista.SelectedItem == null) return Falha(5004, "Nenhum certificado selecionado", out MsgResultado);
+                if (janela.ShowDialog() != DialogResult.OK || lista.SelectedItem == null) return Retorno(5004, "Nenhum certificado selecionado", out MsgResultado);
             }
             NomeCertificado = (string)lista.SelectedItem;
-            return Falha(0, "Certificado selecionado", out MsgResultado);
+            return Retorno(0, "Certificado selecionado", out MsgResultado);
         }
         public int PegaDadosCertificado(ref string Nome, out string MsgResultado, out string Titular, out string CNPJ, out string NroSerie, out string Emissor,
             out string InicioValidade, out string FimValidade)
         {
             Titular = CNPJ = NroSerie = Emissor = InicioValidade = FimValidade = "";
             var cert = Certificado(Nome);
-            if (cert == null) return Falha(5004, "Certificado não encontrado: " + Nome, out MsgResultado);
+            if (cert == null) return Retorno(5004, "Certificado não encontrado: " + Nome, out MsgResultado);
             Nome = cert.Subject;
             Dados(cert, out Titular, out CNPJ, out NroSerie, out Emissor, out InicioValidade, out FimValidade);
-            return Falha(0, "Certificado encontrado", out MsgResultado);
+            return Retorno(0, "Certificado encontrado", out MsgResultado);
         }
         static X509Certificate2[] Certificados()
         {
@@ -102,21 +102,21 @@ namespace NFe_Util_2G
         {
             XElement nfe;
             try { nfe = XElement.Parse(NFCe); }
-            catch (Exception e) { return Falha(5002, "XML ilegível: " + e.Message, out msgResultado); }
+            catch (Exception e) { return Retorno(5002, "XML ilegível: " + e.Message, out msgResultado); }
             var dest = nfe.Descendants(NS + "dest").FirstOrDefault();
             var parametros = "chNFe=" + ChaveDe(NFCe) + "&nVersao=" + versaoQRCode + "&tpAmb=" + V(nfe, "tpAmb") +
                 (V(dest, "CNPJ") + V(dest, "CPF") + V(dest, "idEstrangeiro") == "" ? "" : "&cDest=" + V(dest, "CNPJ") + V(dest, "CPF") + V(dest, "idEstrangeiro")) +
                 "&dhEmi=" + Hex(Encoding.UTF8.GetBytes(V(nfe, "dhEmi"))) + "&vNF=" + V(nfe, "vNF") + "&vICMS=" + V(nfe.Descendants(NS + "ICMSTot").FirstOrDefault(), "vICMS") +
                 "&digVal=" + Hex(Encoding.UTF8.GetBytes(V(nfe, "DigestValue"))) + "&cIdToken=" + idToken;
             url += "?" + parametros + "&cHashQRCode=" + Hex(SHA1.Create().ComputeHash(Encoding.UTF8.GetBytes(parametros + Token)));
-            return Falha(0, "URL criada", out msgResultado);
+            return Retorno(0, "URL criada", out msgResultado);
         }
         static string Hex(byte[] bytes) => string.Concat(bytes.Select(b => b.ToString("x2")));
         public int geraQRCode(string URL, int escala, string nomeArquivo, out string msgResultado)
         {
             try { File.WriteAllBytes(nomeArquivo, new PngByteQRCode(new QRCodeGenerator().CreateQrCode(URL, QRCodeGenerator.ECCLevel.M)).GetGraphic(escala)); }
-            catch (Exception e) { return Falha(5003, "QR Code não gravado: " + e.Message, out msgResultado); }
-            return Falha(0, "QR Code gravado em " + nomeArquivo, out msgResultado);
+            catch (Exception e) { return Retorno(5003, "QR Code não gravado: " + e.Message, out msgResultado); }
+            return Retorno(0, "QR Code gravado em " + nomeArquivo, out msgResultado);
         }
         public string AssinarNFCe(string NFe, string nomeCertificado, string idToken, string Token, string versaoQRCode, string URLConsulta, string indSinc, out int cStat,
             out string msgResultado, out string lote, out string urlNFCe)

@@ -26,15 +26,15 @@ namespace NFe_Util_2G
                 if (envio) cliente.UploadFile(endereco, nomeArquivoLocal);
                 else File.WriteAllBytes(nomeArquivoLocal, cliente.DownloadData(endereco));
             }
-            catch (Exception e) { return Falha(5005, "FTP: " + e.Message, out msgResultado); }
-            return Falha(0, "Transferência concluída", out msgResultado);
+            catch (Exception e) { return Retorno(5005, "FTP: " + e.Message, out msgResultado); }
+            return Retorno(0, "Transferência concluída", out msgResultado);
         }
         public int EnvEmail2(string eMailRemetente, string nomeRemetente, string eMailDestinatario, string eMailBcc, string assunto, string mensagem, string arquivos,
             string smtpCliente, string smtpPorta, string smtpSSL, string smtpUsuario, string smtpSenha, string HTML, string confirmacao, out string msgResultado, string timeout)
         {
             var anexos = arquivos.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
             var falta = anexos.FirstOrDefault(a => !File.Exists(a));
-            if (falta != null) return Falha(5003, "Anexo não encontrado: " + falta, out msgResultado);
+            if (falta != null) return Retorno(5003, "Anexo não encontrado: " + falta, out msgResultado);
             try
             {
                 var mail = new MailMessage { From = new MailAddress(eMailRemetente, nomeRemetente), Subject = assunto, Body = mensagem, IsBodyHtml = HTML == "S" };
@@ -46,8 +46,8 @@ namespace NFe_Util_2G
                 if (smtpUsuario != "") smtp.Credentials = new NetworkCredential(smtpUsuario, smtpSenha);
                 using (mail) smtp.Send(mail);
             }
-            catch (Exception e) { return Falha(5005, "E-mail não enviado: " + e.Message + " " + e.InnerException?.Message, out msgResultado); }
-            return Falha(0, "E-mail enviado", out msgResultado);
+            catch (Exception e) { return Retorno(5005, "E-mail não enviado: " + e.Message + " " + e.InnerException?.Message, out msgResultado); }
+            return Retorno(0, "E-mail enviado", out msgResultado);
         }
     }
 }

@@ -116,13 +116,13 @@ namespace NFe_Util_2G
         {
             XElement protArquivo;
             try { protArquivo = XElement.Load(nomeArquivo).Descendants(NS + "protNFe").First(); }
-            catch (Exception e) { resultado = Falha(5003, "nfeProc não lido: " + e.Message, out msgResultado); return ""; }
+            catch (Exception e) { resultado = Retorno(5003, "nfeProc não lido: " + e.Message, out msgResultado); return ""; }
             var chave = V(protArquivo, "chNFe");
             resultado = ConsultaNF(SiglaUF(chave.Substring(0, 2)), int.Parse(V(protArquivo, "tpAmb")), nomeCertificado, (string)protArquivo.Attribute("versao"), chave,
                 proxy_Opc, usuario_Opc, senha_Opc, out _, out var ret, out var msgRetWS, out msgResultado);
             var protServico = ret?.Descendants(NS + "protNFe").FirstOrDefault();
             if (resultado < 5000 && (V(protServico, "nProt") != V(protArquivo, "nProt") || V(protServico, "digVal") != V(protArquivo, "digVal")))
-                resultado = Falha(5008, "Protocolo do arquivo não confere com o da SEFAZ: " + msgResultado, out msgResultado);
+                resultado = Retorno(5008, "Protocolo do arquivo não confere com o da SEFAZ: " + msgResultado, out msgResultado);
             return msgRetWS;
         }
         const string UFs = "RO11AC12AM13RR14PA15AP16TO17MA21PI22CE23RN24PB25PE26AL27SE28BA29MG31ES32RJ33SP35PR41SC42RS43MS50MT51GO52DF53AN91";
@@ -139,9 +139,9 @@ namespace NFe_Util_2G
             msgRetWS = "";
             var config = ConfigurationManager.OpenExeConfiguration(Dll).AppSettings.Settings;
             var endereco = (config[sigla + "." + tipoAmbiente] ?? config[sigla] ?? config["url"])?.Value;
-            if (endereco == null) return Falha(5006, "Endereço do serviço não configurado: " + sigla, out msgResultado);
+            if (endereco == null) return Retorno(5006, "Endereço do serviço não configurado: " + sigla, out msgResultado);
             var cert = Certificado(nomeCertificado);
-            if (cert == null) return Falha(5004, "Certificado não encontrado: " + nomeCertificado, out msgResultado);
+            if (cert == null) return Retorno(5004, "Certificado não encontrado: " + nomeCertificado, out msgResultado);
             var wsdl = "http://www.portalfiscal.inf.br/nfe/wsdl/" + servico;
             var envelope = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap12:Envelope xmlns:soap12=\"http://www.w3.org/2003/05/soap-envelope\"><soap12:Header><nfeCabecMsg xmlns=\"" +
                 wsdl + "\"><cUF>" + Regex.Match(dados + CodigoUF(sigla), "(?<=<cUF>)..|..$").Value + "</cUF><versaoDados>" + versao + "</versaoDados></nfeCabecMsg></soap12:Header><soap12:Body>" +
@@ -159,9 +159,9 @@ namespace NFe_Util_2G
                 using (var resposta = new StreamReader(pedido.GetResponse().GetResponseStream()))
                     ret = XElement.Parse(resposta.ReadToEnd()).Descendants().First(e => e.Name.LocalName == "Body").Elements().First().Elements().First();
             }
-            catch (Exception e) { return Falha(5005, "Sem resposta do serviço " + servico + ": " + e.Message, out msgResultado); }
+            catch (Exception e) { return Retorno(5005, "Sem resposta do serviço " + servico + ": " + e.Message, out msgResultado); }
             msgRetWS = Texto(ret);
-            return Falha(int.Parse(V(ret, "cStat")), V(ret, "cStat") + " - " + V(ret, "xMotivo"), out msgResultado);
+            return Retorno(int.Parse(V(ret, "cStat")), V(ret, "cStat") + " - " + V(ret, "xMotivo"), out msgResultado);
         }
         static byte[] Zip(string texto)
         {

@@ -30,7 +30,7 @@ namespace NFe_Util_2G
         static string Dll => new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath;
         static NotImplementedException Falta => new NotImplementedException();
         static readonly XNamespace NS = "http://www.portalfiscal.inf.br/nfe";
-        static int Falha(int codigo, string msg, out string msgResultado)
+        static int Retorno(int codigo, string msg, out string msgResultado)
         {
             msgResultado = msg;
             return codigo;
@@ -40,10 +40,10 @@ namespace NFe_Util_2G
             try
             {
                 var r = acao();
-                cResultado = Falha(0, "OK", out msgResultado);
+                cResultado = Retorno(0, "OK", out msgResultado);
                 return r;
             }
-            catch (Exception e) { cResultado = Falha(codigoErro, e.Message, out msgResultado); return ""; }
+            catch (Exception e) { cResultado = Retorno(codigoErro, e.Message, out msgResultado); return ""; }
         }
         // valor do primeiro descendente com esse nome (qualquer namespace), "" se não há
         static string V(XElement e, string nome) => e?.Descendants().FirstOrDefault(x => x.Name.LocalName == nome)?.Value ?? "";
